@@ -1,0 +1,25 @@
+using System;
+using PerpetualEngine.Storage;
+using RentaZa.Backend.Helper;
+using RentaZa.Backend.StaticVariables;
+using RentaZa.PCL.CustomControls;
+using Xamarin.Forms;
+
+namespace RentaZa.AllView
+{
+    public partial class CambioPasswordPage : ContentPage
+    {
+        
+        public CambioPasswordPage()
+        {
+            InitializeComponent();
+
+            content.Content = new CambioPasswordView();
+        }
+
+        void Backbutton_Clicked(object sender, EventArgs e)
+        {
+			Application.Current.MainPage.Navigation.PopModalAsync();
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using RentaZa.Backend;
+using RentaZa.Backend.Helper;
+using RentaZa.Backend.StaticVariables;
+using RentaZa.Utility;
+using Xamarin.Forms;
+
+namespace RentaZa.AllView
+{
+    public partial class CambioPasswordView : ContentView, IConfigurationSerializer
+    {
+        
+        public CambioPasswordView()
+        {
+			InitializeComponent();
+			string SourceSite = Constants.RESET_PASSWORD;
+			string username = ((App)App.Current).CurrentCF;
+			if (username != null)
+			{
+                SourceSite = Constants.CHANGE_PASSWORD + "?username=" + username + "&password=" + Store.Get<string>("pwd", username).Replace("=","%3D").Replace("+","%2B");
+			}
+			cambioPasswordWebView.Source = SourceSite;
+        }
+
+		public List<string> GetConfiguration()
+        {
+			return new List<string>();
+        }
+
+		public void SetConfiguration(List<string> configuration)
+		{
+		}
+
+		public async Task Refresh()
+        {
+			
+        }
+    }
+}

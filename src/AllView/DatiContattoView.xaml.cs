@@ -1,0 +1,37 @@
+using RentaZa.Backend.StaticVariables;
+using RentaZa.Utility;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace RentaZa.AllView
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class DatiContattoView : ContentView, IConfigurationSerializer
+    {
+        public DatiContattoView()
+        {
+            InitializeComponent();
+
+            string cf = ((App)Application.Current).CurrentCF;
+            datiContattoWebView.Source = Constants.CHANGE_DATA + "?username=" + cf + "&password=" + Backend.Store.Get<string>("pwd", cf).Replace("=", "%3D").Replace("+", "%2B");
+
+        }
+        public List<string> GetConfiguration()
+        {
+            List<string> conf = new List<string>();
+            return conf;
+        }
+
+        public void SetConfiguration(List<string> configuration)
+        {
+        }
+
+        public async Task Refresh()
+        {
+
+        }
+    }
+}

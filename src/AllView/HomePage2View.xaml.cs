@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace RentaZa.AllView
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class HomePage2View : ContentView, Utility.IConfigurationSerializer
+    {
+        public HomePage2View()
+        {
+            InitializeComponent();
+            var notifiche = 0;
+            control(notifiche);
+        }
+
+        /// <summary>
+        /// The banner shows only for a positive count; zero or less hides it. The loading row hides
+        /// once the FirstDownload key exists for the current CF.
+        /// </summary>
+        void control(int notifiche)
+        {
+            if (notifiche > 0)
+            {
+                notifyMe.IsVisible = true;
+                notify.Text = "hai " + notifiche + " comunicazioni";
+            }
+            else
+                notifyMe.IsVisible = false;
+
+            var cf = ((App)App.Current).CurrentCF;
+            var response = Backend.Store.ContainsKey("FirstDownload", cf);
+
+            if (response)
+            {
+                update.IsVisible = false;
+            }
+            else
+            {
+                IsVisible = true;
+            }
+        }
+
+        public List<string> GetConfiguration()
+        {
+            return new List<string>();
+        }
+
+        public void SetConfiguration(List<string> configuration)
+        {
+        }
+
+        public async System.Threading.Tasks.Task Refresh()
+        {
+            // Passing 0 always hides the message banner.
+            control(0);
+        }
+    }
+}
