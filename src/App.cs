@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using ImageCircle.Forms.Plugin.Droid;
 using PerpetualEngine.Storage;
 using RentaZa.Backend;
-using RentaZa.Backend.StaticVariables;
+using static RentaZa.Backend.StaticVariables;
 using RentaZa.MasterDetail;
 using RentaZa.Utility;
 using Xamarin.Forms.Platform.Android;
@@ -36,11 +35,12 @@ namespace RentaZa
 		protected override void OnStart()
 		{
 			// Terms acceptance is checked first; a missing key counts as not accepted, so a fresh
-			// install always lands on AccettazioneTerminiPage.
+			// install always lands on AccettazioneTerminiPage. The tutorial follows until NoTutorial
+			// is stored, then the login.
 			if (!Store.ContainsKey("AccettazioneTermini", "allusers") || !Store.Get<bool>("AccettazioneTermini", "allusers"))
 				MainPage = new AccettazioneTerminiPage();
 			else if (!Store.ContainsKey("NoTutorial", "allusers") || !Store.Get<bool>("NoTutorial", "allusers"))
-				MainPage = new Logon();
+				MainPage = new TutorialPage();
 			else
 				MainPage = new Logon();
 		}

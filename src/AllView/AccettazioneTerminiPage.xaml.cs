@@ -51,11 +51,11 @@ namespace RentaZa.AllView
                     // Consent is written before navigating, so it is stored even if the page
                     // switch fails.
                     Store.Set<Boolean>("AccettazioneTermini", true, "allusers");
-                    // ContainsKey is checked first because Get throws when the key is absent; both
-                    // branches open the same login page.
+                    // ContainsKey is checked first because Get throws when the key is absent; the
+                    // tutorial opens until NoTutorial is stored, then the login page.
                     if (!Store.ContainsKey("NoTutorial", "allusers") || !Store.Get<Boolean>("NoTutorial", "allusers"))
                     {
-                        await SwitchMainPage.Switch(new RentaZa.SSO.Logon(false));
+                        await SwitchMainPage.Switch(new TutorialPage());
 
                     }
                     else

@@ -1,6 +1,4 @@
 using Android.Graphics;
-using Android.Runtime;
-using Android.Widget;
 using ImageCircle.Forms.Plugin.Abstractions;
 using Microsoft.Azure.Engagement.Xamarin;
 using Plugin.Media;

@@ -1,7 +1,6 @@
 using System;
 using PerpetualEngine.Storage;
-using RentaZa.Backend.Helper;
-using RentaZa.Backend.StaticVariables;
+using static RentaZa.Backend.StaticVariables;
 using RentaZa.PCL.CustomControls;
 using Xamarin.Forms;
 

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using RentaZa.Backend;
-using RentaZa.Backend.Helper;
-using RentaZa.Backend.StaticVariables;
+using static RentaZa.Backend.StaticVariables;
 using RentaZa.Utility;
 using Xamarin.Forms;
 

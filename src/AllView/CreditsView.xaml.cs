@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using RentaZa.Backend;
 using RentaZa.PCL.CustomControls;
-using RentaZa.Backend.Entity;
 
 namespace RentaZa.AllView
 {

@@ -1,4 +1,4 @@
-using RentaZa.Backend.StaticVariables;
+using static RentaZa.Backend.StaticVariables;
 using RentaZa.Utility;
 using System;
 using System.Collections.Generic;

@@ -28,6 +28,11 @@ namespace RentaZa.AllView
 			// Refresh contains no await, so it runs to completion here and listafarmaci is
 			// assigned before the count check below.
 			Refresh ();
+			FarmaciList.ItemTapped += (sender, e) => {
+				HistoryManager.Push (this);
+				((App)App.Current).menuView.MenuLabel.Text = HelpManager.HEADER ["Dettagli farmaco"];
+				((App)App.Current).menuView.BodyAreaContentView.Content = new FarmacoDetailView ((Farmaco)e.Item);
+			};
 
 			if (listafarmaci.Count == 0) {
 				footer.IsVisible = false;

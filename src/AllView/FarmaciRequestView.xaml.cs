@@ -46,7 +46,7 @@ namespace RentaZa.AllView
 					||(ListaFarmaci.Where(x=>x.AIC==f.AIC)).FirstOrDefault().DataUltimoAcquisto.Equals("prescritto"))
 				{ 
 
-					ListaFarmaci.Add (new FarmacoItemModel(f, Selezionato:false));
+					ListaFarmaci.Add (new FarmacoItemModel(f, selected:false));
 				}
 			}
 

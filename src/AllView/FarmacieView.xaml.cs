@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Maps;
 using XLabs.Platform.Services.Geolocation;
+using Position = XLabs.Platform.Services.Geolocation.Position;
 
 namespace RentaZa.AllView
 {

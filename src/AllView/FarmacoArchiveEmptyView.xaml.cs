@@ -7,8 +7,6 @@ using XLabs.Ioc;
 using ImageCircle.Forms.Plugin.Abstractions;
 using PerpetualEngine.Storage;
 using XLabs.Platform.Services.Media;
-using XLabs.Platform.Services.IO;
-using RentaZa.PCL.Model;
 
 namespace RentaZa.AllView
 {

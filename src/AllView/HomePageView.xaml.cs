@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using RentaZa.DocumentSource;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using RentaZa.Utility;
 using Plugin.Messaging;
 using RentaZa.MasterDetail;
-using RentaZa.Server;
 using RentaZa.PCL.CustomControls;
-using RentaZa.Storage;
-using RentaZa.CurrentAppSession;
 using Newtonsoft.Json;
 
 namespace RentaZa.AllView

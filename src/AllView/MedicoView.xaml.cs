@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using RentaZa.BusinessObjects;
 using RentaZa.Utility;
 using RentaZa.ViewModels;
-using RentaZa.AllView.Ams;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using System.Globalization;

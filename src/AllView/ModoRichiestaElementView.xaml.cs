@@ -1,11 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using RentaZa.Model;
-using RentaZa.Control.Procedures;
-using RentaZa.Helper;
-using RentaZa.Helper.Extension;
-using RentaZa.PCL.Helpers;
 using RentaZa.PCL.CustomControls;
 
 

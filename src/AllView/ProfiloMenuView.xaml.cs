@@ -3,7 +3,6 @@ using RentaZa.Utility;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using HockeyApp;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using Microsoft.Azure.Engagement.Xamarin;
 using RentaZa.Backend;
 using RentaZa.BusinessObjects;
 using RentaZa.MasterDetail;
-using RentaZa.Services;
 using RentaZa.Utility;
 using RentaZa.ViewModels;
 using System;

@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RentaZa.AllView;
 using RentaZa.PCL.CustomControls;
-using RentaZa.RoutedViews;
 using Xamarin.Forms.Internals;
 using RentaZa.ViewModels;
 

@@ -1,4 +1,3 @@
-using Android.Util;
 using Newtonsoft.Json.Linq;
 using RentaZa.PCL.CustomControls;
 using System;

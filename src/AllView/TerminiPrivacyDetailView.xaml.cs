@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using RentaZa.Foundation;
 using RentaZa.Utility;
 using Xamarin.Forms;
 using System.IO;

@@ -25,7 +25,7 @@ namespace RentaZa.AllView
 			// The BindingContext must be set before this line, since ViewModel reads it back with
 			// "as" and is null if the context is something else.
 			CarouselTutorial.ItemsSource = ViewModel.ItemsList;
-			CarouselTutorial.PositionSelected += CarouselTutorial_PositionSelected;
+			CarouselTutorial.PositionChanged += CarouselTutorial_PositionSelected;
 			// Aggiunge gli indicatori di posizione.
 			foreach(var x in ViewModel.ItemsList)
 			{
@@ -70,7 +70,7 @@ namespace RentaZa.AllView
 		/// Runs on every page change, including the Position++ done by BtnNext_Clicked, so the
 		/// label and the toggle stay in step with the page.
 		/// </summary>
-		private void CarouselTutorial_PositionSelected(object sender, SelectedPositionChangedEventArgs e)
+		private void CarouselTutorial_PositionSelected(object sender, PositionChangedEventArgs e)
 		{
 			if (CarouselTutorial.Position == ViewModel.ItemsList.Count - 1)
 			{

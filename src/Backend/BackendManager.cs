@@ -412,8 +412,8 @@ namespace RentaZa.Backend
         stream.CopyTo(ms);
         var certificate = new X509Certificate2(ms.ToArray());
         var cfBytes = System.Text.Encoding.ASCII.GetBytes(cf);
-        var rsaPublicKey = certificate.PublicKey.Key as RSACryptoServiceProvider;
-        var encryptedBytes = rsaPublicKey.Encrypt(cfBytes, false);
+        var rsaPublicKey = certificate.GetRSAPublicKey();
+        var encryptedBytes = rsaPublicKey.Encrypt(cfBytes, RSAEncryptionPadding.Pkcs1);
 
         ecf = Convert.ToBase64String(encryptedBytes).Replace("=", "%3D").Replace("+", "%2B").Replace("/", "%2F");
       }
@@ -922,7 +922,7 @@ namespace RentaZa.Backend
       return true;
     }
 
-    public static async Task<bool> RetriveData(string username, string token, ActivityIndicatorView act, bool forceUpdate)
+    public static async Task<bool> RetriveData(string username, string token, ActivityIndicatorView act = null, bool forceUpdate = false)
     {
       try
       {

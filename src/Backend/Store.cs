@@ -18,6 +18,16 @@ namespace RentaZa.Backend
             store.Put<type> (name + "_" + userCF, (type)obj);
 		}
 
+		public static void Set(string name, object obj, string userCF)
+		{
+			Set<object>(name, obj, userCF);
+		}
+
+		public static string Get(string name, string userCF)
+		{
+			return Get<string>(name, userCF);
+		}
+
 		public static type Get<type>(string name, string userCF)
 		{
 			SimpleStorage store = SimpleStorage.EditGroup ("RentaZa");

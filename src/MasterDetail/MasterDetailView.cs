@@ -444,7 +444,7 @@ namespace RentaZa.MasterDetail
             HelpButtonImage.GestureRecognizers.Add(tapHelp);
 
             var loading = new StackLayout { Children = { new ActivityIndicator { VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center, IsRunning = true },
-                    loadingMessage = new LabelPlus {
+                    (loadingMessage = new LabelPlus {
                         Text = string.Empty, FontSize = 14, TextColor = Color.White,
 
                         FontFile = "HelveticaNeue.ttf",
@@ -454,7 +454,7 @@ namespace RentaZa.MasterDetail
                         HorizontalTextAlignment = TextAlignment.Center,
                         VerticalTextAlignment = TextAlignment.End,
                         HorizontalOptions = LayoutOptions.Center
-                    }
+                    })
                 }, Orientation = StackOrientation.Vertical, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center };
 
             // The colour is ARGB, giving a mostly opaque black cover that also blocks touches to

@@ -1,7 +1,7 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using RentaZa.Backend.StaticVariables;
+using static RentaZa.Backend.StaticVariables;
 using RentaZa.Backend;
 using RentaZa.Utility;
 using XLabs.Ioc;
@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using Android.Webkit;
 using System.IO;
 using RentaZa.AllView;
-using RentaZa.Backend.HL7Messages;
 using System.Threading;
 using System.Collections.Generic;
 using RentaZa.MasterDetail;
@@ -287,7 +286,7 @@ namespace RentaZa.SSO
                         Store.Set<string>("previousCF", username, "allusers");
                         // Only the hash of the password is kept; GoOffline compares against this
                         // value to allow offline access later.
-                        Store.Set<string>("pwd", Utility.CryptUtility.ComputeHash(pwd), username);
+                        Store.Set<string>("pwd", CryptUtility.ComputeHash(pwd), username);
                         var tok=BackendManager.GetToken(username);
 
                         ((App)Application.Current).CurrentCF = username;

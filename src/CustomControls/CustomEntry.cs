@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace RentaZa.PCL.CustomControls
+{
+	/// <summary>
+	/// An entry drawn without the platform underline; it adds no property of its own.
+	/// </summary>
+	public class CustomEntry : Entry
+	{
+	}
+}

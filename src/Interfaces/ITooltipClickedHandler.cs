@@ -1,0 +1,7 @@
+namespace RentaZa.PCL.Interfaces
+{
+	public interface ITooltipClickedHandler
+	{
+		void OnToolTipClicked(int farmaciaId);
+	}
+}
