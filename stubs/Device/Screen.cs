@@ -48,8 +48,8 @@ namespace Device
 				if (!visual.IsVisible)
 					return;
 				x += visual.X + visual.TranslationX;
-				// Moved out of the screen, as the closed side menu is.
-				if (visual.Width > 0 && (x + visual.Width <= 0 || x >= FormsAppCompatActivity.Screen.Width))
+				// Moved out of the screen to the left, as the closed side menu is.
+				if (visual.Width > 0 && x + visual.Width <= 0)
 					return;
 			}
 			void Add(string text) => items.Add(new Item { Element = element, Text = text, Depth = depth, List = list, Cell = cell });
@@ -156,7 +156,8 @@ namespace Device
 		static Item Find(string text)
 		{
 			var items = Items().Where(i => i.Element != null).ToList();
-			bool Is(Item i) => i.Text == text || i.Text == "[" + text + "]" || i.Text.Contains("(image: " + text + ")") || i.Element.StyleId == text;
+			bool Named(Element e) => e != null && (e.StyleId == text || Named(e.Parent));
+			bool Is(Item i) => i.Text == text || i.Text == "[" + text + "]" || i.Text.Contains("(image: " + text + ")") || Named(i.Element);
 			return items.FirstOrDefault(Is) ?? items.FirstOrDefault(i => i.Text.ToLowerInvariant().Contains(text.ToLowerInvariant()));
 		}
 
@@ -195,7 +196,9 @@ namespace Device
 
 		public static bool Type(string name, string text)
 		{
-			var entry = Items().Select(i => i.Element).OfType<Entry>().FirstOrDefault(e => e.Placeholder == name || e.StyleId == name);
+			var items = Items();
+			var entry = items.Select(i => i.Element).OfType<Entry>().FirstOrDefault(e => e.Placeholder == name || e.StyleId == name)
+				?? items.SkipWhile(i => i.Text != name).Select(i => i.Element).OfType<Entry>().FirstOrDefault();
 			if (entry == null)
 				return false;
 			entry.Text = text;

@@ -164,7 +164,7 @@ namespace Xamarin.Forms.Platform.Android
 		}
 
 		public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Task.FromResult<Stream>(null);
-		public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+		public IIsolatedStorageFile GetUserStoreForApplication() => new AppStorage();
 		public void OpenUriAction(Uri uri) => Phone.Current.Report("open " + uri);
 		public void QuitApplication() => Phone.Current.Report("quit");
 
@@ -179,6 +179,25 @@ namespace Xamarin.Forms.Platform.Android
 		}
 	}
 
+	/// <summary>The app's private files (Xamarin.Forms keeps its image cache there), under
+	/// RENTAZA_HOME.</summary>
+	class AppStorage : IIsolatedStorageFile
+	{
+		static string Full(string path)
+		{
+			var home = Environment.GetEnvironmentVariable("RENTAZA_HOME");
+			home = string.IsNullOrEmpty(home) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".rentaza") : home;
+			return Path.Combine(home, "files", path);
+		}
+
+		public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+		public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+		public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+		public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTime(Full(path))));
+		public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => Task.FromResult<Stream>(File.Open(Full(path), mode, access));
+		public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(File.Open(Full(path), mode, access, share));
+	}
+
 	/// <summary>Sends the animation signals on the UI thread every 16 ms while enabled.</summary>
 	class LoopTicker : Ticker
 	{
@@ -186,6 +205,7 @@ namespace Xamarin.Forms.Platform.Android
 
 		protected override void EnableTimer()
 		{
+			MainLoop.Animating = true;
 			timer = new Timer(_ => MainLoop.Post(() => SendSignals(16)), null, 16, 16);
 		}
 
@@ -193,6 +213,7 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			timer?.Dispose();
 			timer = null;
+			MainLoop.Animating = false;
 		}
 	}
 
@@ -256,7 +277,7 @@ namespace Stubs
 		public static string Describe(object dialog)
 		{
 			if (dialog is AlertArguments alert)
-				return "alert: " + alert.Title + ": " + alert.Message + " [" + alert.Accept + "]" + (alert.Cancel == null ? "" : " [" + alert.Cancel + "]");
+				return "alert: " + alert.Title + ": " + alert.Message + string.Concat(new[] { alert.Accept, alert.Cancel }.Where(b => b != null).Select(b => " [" + b + "]"));
 			var sheet = (ActionSheetArguments)dialog;
 			var buttons = new[] { sheet.Destruction, sheet.Cancel }.Concat(sheet.Buttons).Where(b => b != null);
 			return "sheet: " + sheet.Title + " " + string.Join(" ", buttons.Select(b => "[" + b + "]"));

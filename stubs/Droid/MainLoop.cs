@@ -15,8 +15,11 @@ namespace Stubs
 
 		public static bool IsMainThread => Thread.CurrentThread == thread;
 
-		/// <summary>True while no work is queued or running on the UI thread.</summary>
-		public static bool IsIdle => !busy && queue.Count == 0;
+		/// <summary>True while no work is queued or running on the UI thread and no animation runs.</summary>
+		public static bool IsIdle => !busy && queue.Count == 0 && !Animating;
+
+		/// <summary>Set while the animation ticker runs.</summary>
+		public static bool Animating { get; set; }
 
 		/// <summary>Starts the UI thread once; later calls do nothing.</summary>
 		public static void Start()

@@ -260,7 +260,7 @@ namespace Server
 			XElement Drug(JToken d)
 			{
 				var product = products.Children<JObject>().First(x => (string)x["aic"] == (string)d["aic"]);
-				return E("manufacturedLabeledDrug", E("code", new XAttribute("code", product["aic"]), E("translation", new XAttribute("code", product["group"]), new XAttribute("displayName", product["groupName"]))), E("name", product["name"]));
+				return E("manufacturedLabeledDrug", E("code", new XAttribute("code", product["aic"]), E("translation", new XAttribute("code", product["group"]), new XAttribute("displayName", product["groupName"]))), E("name", (string)product["name"]));
 			}
 			var head = new object[] { E("id", new XAttribute("root", id[0]), new XAttribute("extension", id[1])), null };
 			XElement body;
