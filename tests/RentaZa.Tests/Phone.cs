@@ -68,6 +68,13 @@ namespace RentaZa.Tests
 			return Device.Screen.Settled();
 		}
 
+		/// <summary>The backend's answer to an address the app names, as the phone's network sends it.</summary>
+		public static System.Net.Http.HttpResponseMessage Get(string address)
+		{
+			using (var client = new System.Net.Http.HttpClient())
+				return client.GetAsync(Backend + new Uri(address).PathAndQuery).Result;
+		}
+
 		public static T OnUi<T>(Func<T> read) => MainLoop.Run(() => System.Threading.Tasks.Task.FromResult(read()));
 
 		public static App RunningApp => (App)Xamarin.Forms.Application.Current;
