@@ -133,7 +133,7 @@ namespace Device
 		public static string Settled()
 		{
 			var quiet = 0;
-			for (int i = 0; i < 300 && quiet < 5; i++)
+			for (int i = 0; i < 400 && quiet < 8; i++)
 			{
 				System.Threading.Thread.Sleep(50);
 				quiet = Stubs.MainLoop.IsIdle && ModernHttpClient.NativeMessageHandler.InFlight == 0 ? quiet + 1 : 0;

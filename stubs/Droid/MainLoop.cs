@@ -28,6 +28,8 @@ namespace Stubs
 			{
 				if (thread != null)
 					return;
+				// A phone keeps threads ready for the app's blocking network waits.
+				ThreadPool.SetMinThreads(32, 32);
 				thread = new Thread(Loop) { IsBackground = true, Name = "main" };
 				thread.Start();
 			}
