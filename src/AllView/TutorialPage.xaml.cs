@@ -30,7 +30,7 @@ namespace RentaZa.AllView
 			foreach(var x in ViewModel.ItemsList)
 			{
 				// The first dot starts coloured because position zero is shown first, before any
-				// PositionSelected fires.
+				// PositionChanged fires.
 				StkIndicator.Children.Add(new BoxView
 				{
 					BackgroundColor = StkIndicator.Children.Count == 0 ? Color.FromHex("#046a90") : Color.Gray,
