@@ -20,16 +20,11 @@ namespace RentaZa.Tests
 			screen = LoggedIn("VRDNNA85S68F839Z", "Password2");
 			Assert.IsType<HomePageView>(RunningApp.menuView.BodyAreaContentView.Content);
 			Assert.Equal("Anna Verdi", RunningApp.menuView.MenuLabel.Text);
-			Assert.IsType<FarmaciRequestView>(RunningApp.menuView.BodyAreaContentView.Content is HomePageView ? Tapped("richiedi") : null);
+			Do("tap richiedi");
+			Assert.IsType<FarmaciRequestView>(RunningApp.menuView.BodyAreaContentView.Content);
 
 			LoggedIn("BNCGLI90C41L219K", "Password3");
 			Assert.IsType<HomePage2View>(RunningApp.menuView.BodyAreaContentView.Content);
-		}
-
-		static object Tapped(string text)
-		{
-			Do("tap " + text);
-			return RunningApp.menuView.BodyAreaContentView.Content;
 		}
 
 		[Fact]
