@@ -395,7 +395,7 @@ namespace RentaZa.Backend
 
     /// <summary>
     /// The fiscal code is encrypted with the public key of the embedded certificate, using RSA
-    /// PKCS#1 v1.5 padding (false = no OAEP). It is then Base64-encoded and percent-escaped for
+    /// PKCS#1 v1.5 padding (no OAEP). It is then Base64-encoded and percent-escaped for
     /// '=', '+' and '/' so it can go into the query string.
     /// </summary>
     public static string RVE21_GetPDFPrescriptionRequest(string nre, string cf)

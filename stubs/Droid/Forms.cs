@@ -183,12 +183,7 @@ namespace Xamarin.Forms.Platform.Android
 	/// RENTAZA_HOME.</summary>
 	class AppStorage : IIsolatedStorageFile
 	{
-		static string Full(string path)
-		{
-			var home = Environment.GetEnvironmentVariable("RENTAZA_HOME");
-			home = string.IsNullOrEmpty(home) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".rentaza") : home;
-			return Path.Combine(home, "files", path);
-		}
+		static string Full(string path) => Path.Combine(PerpetualEngine.Storage.SimpleStorage.Folder, "files", path);
 
 		public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
 		public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));

@@ -53,11 +53,6 @@ namespace Stubs
 			return done.Task.GetAwaiter().GetResult();
 		}
 
-		public static void Run(Func<Task> work)
-		{
-			Run(async () => { await work(); return true; });
-		}
-
 		public static void Run(Action work)
 		{
 			Run(() => { work(); return Task.FromResult(true); });

@@ -75,8 +75,6 @@ namespace RentaZa.Tests
 				return client.GetAsync(Backend + new Uri(address).PathAndQuery).Result;
 		}
 
-		public static T OnUi<T>(Func<T> read) => MainLoop.Run(() => System.Threading.Tasks.Task.FromResult(read()));
-
 		public static App RunningApp => (App)Xamarin.Forms.Application.Current;
 	}
 }
