@@ -10,7 +10,8 @@ namespace RentaZa.MasterDetail
 {
 	/// <summary>
 	/// The logged-in shell: a MasterDetailView with the side menu, landing on the screen that
-	/// HomePageManager picks; the hardware back button goes back through the history.
+	/// HomePageManager picks; the hardware back button closes a shown pharmacy detail, else goes
+	/// back through the history. Logon's "Refresh" reloads the screen on view while this shell is shown.
 	/// </summary>
 	public class MasterPage : ContentPage
 	{
@@ -42,6 +43,11 @@ namespace RentaZa.MasterDetail
 			});
 
 			HomePageManager.Set(view);
+			MessagingCenter.Subscribe<string>(this, "Refresh", async (sender) =>
+			{
+				if (app.MainPage == this)
+					await ((IConfigurationSerializer)view.BodyAreaContentView.Content).Refresh();
+			});
 		}
 
 		/// <summary>
@@ -77,6 +83,9 @@ namespace RentaZa.MasterDetail
 
 		protected override bool OnBackButtonPressed()
 		{
+			var farmacie = view.BodyAreaContentView.Content as FarmacieView;
+			if (farmacie != null && farmacie.IsDetailShown)
+				return farmacie.HideDetail();
 			if (((App)Application.Current).NavigationHistory.Count > 0)
 			{
 				HistoryManager.Pop();

@@ -23,8 +23,9 @@ namespace RentaZa.Tests
 			Do("tap richiedi");
 			Assert.IsType<FarmaciRequestView>(RunningApp.menuView.BodyAreaContentView.Content);
 
-			LoggedIn("BNCGLI90C41L219K", "Password3");
+			screen = LoggedIn("BNCGLI90C41L219K", "Password3");
 			Assert.IsType<HomePage2View>(RunningApp.menuView.BodyAreaContentView.Content);
+			Assert.DoesNotContain("caricamento dati in corso", screen);
 		}
 
 		[Fact]

@@ -37,6 +37,10 @@ namespace RentaZa.Tests
 			Assert.Equal("2016-10-01 8.45", lines[lines.IndexOf("orari") + 2]);
 			Do("tap 049000002");
 			Assert.Equal("dial 049000002", phone.Done.Last(d => !d.StartsWith("analytics")));
+			Do("back");
+			Assert.False(((FarmacieView)RunningApp.menuView.BodyAreaContentView.Content).IsDetailShown);
+			Assert.DoesNotContain("app moved to background", phone.Done);
+			Do("tap FARMACIA MORETTI SNC");
 			Do("tap torna indietro");
 			Assert.False(((FarmacieView)RunningApp.menuView.BodyAreaContentView.Content).IsDetailShown);
 		}
