@@ -30,6 +30,8 @@ namespace RentaZa
       {
         //writing compressed image to stream
         resizedImage.Compress(Bitmap.CompressFormat.Jpeg, 100, ms);
+        originalImage.Recycle();
+        resizedImage.Recycle();
         // Output is always JPEG at quality 100, whatever the input format.
         return ms.ToArray();
       }

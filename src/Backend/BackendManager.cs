@@ -186,8 +186,8 @@ namespace RentaZa.Backend
 
     public static async Task<bool> RegisterNotifications(string user, string mpi, string devicetype)
     {
-      // Registration is attempted only once per user. The flag is set before the request, so a
-      // failed request is never retried.
+      // Registration is attempted once per user. The flag is set before the request and removed
+      // again when the request fails, so a later login retries it.
       if (Store.ContainsKey("FirstRegistration", user))
       {
         return true;
@@ -217,6 +217,7 @@ namespace RentaZa.Backend
       }
 
       // ERROR
+      Store.Delete("FirstRegistration", user);
       return false;
     }
 
@@ -499,7 +500,7 @@ namespace RentaZa.Backend
       var farmaciErogati = GetFarmaciErogati(user);
 
       // aggiunge ricette dematerializzate
-      foreach (var jt in (JArray)ricette["entry"])
+      foreach (var jt in (JArray)ricette["entry"] ?? new JArray())
       {
         var ricetta = (JObject)jt;
 
@@ -540,7 +541,7 @@ namespace RentaZa.Backend
       }
 
       // process activation (for "stati")
-      foreach (var jt in (JArray)ricette["entry"])
+      foreach (var jt in (JArray)ricette["entry"] ?? new JArray())
       {
         var ricetta = (JObject)jt;
 
@@ -594,7 +595,7 @@ namespace RentaZa.Backend
       }
 
       // process output
-      foreach (var jt in (JArray)ricette["entry"])
+      foreach (var jt in (JArray)ricette["entry"] ?? new JArray())
       {
         var ricetta = (JObject)jt;
 
@@ -944,7 +945,7 @@ namespace RentaZa.Backend
           // forms are accepted.
           if (rve18["entry"].Where(x => x["resourceType"] != null && x["resourceType"].Value<string>() == "Patient").Any())
           {
-            jtPatient = rve18["entry"].Where(x => x["resourceType"].Value<string>() == "Patient").First();
+            jtPatient = rve18["entry"].Where(x => x["resourceType"] != null && x["resourceType"].Value<string>() == "Patient").First();
           }
           else
           {
@@ -978,9 +979,8 @@ namespace RentaZa.Backend
             DateTime birth;
             DateTime.TryParseExact(birthdate, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out birth);
             var now = DateTime.Now;
-            // Age is in years, calculated as days/365 and rounded. For example, 3650 days gives
-            // 10.
-            age = System.Convert.ToInt32(now.Subtract(birth).TotalDays / 365f);
+            // Age is in completed years: one less while this year's birthday is still ahead.
+            age = now.Year - birth.Year - (now < birth.AddYears(now.Year - birth.Year) ? 1 : 0);
           }
 
           AppInfoUtil.Set(age.ToString(), gender, username, cityId, nomeMedico);
@@ -1087,6 +1087,7 @@ namespace RentaZa.Backend
       }
       catch (Exception e)
       {
+        await HelpManager.ShowAlert("NoNetwork");
         return false;
       }
     }

@@ -26,7 +26,7 @@ namespace RentaZa.MasterDetail
 				// The Patient entry may sit at the top level or nested under "resource"; the first
 				// match is used.
 				if (rve18 ["entry"].Where(x=>x["resourceType"]!=null&&x ["resourceType"].Value<string>() == "Patient").Any())
-					patient = rve18 ["entry"].Where (x => x ["resourceType"].Value<string> () == "Patient").First ();
+					patient = rve18 ["entry"].Where (x => x ["resourceType"] != null && x ["resourceType"].Value<string> () == "Patient").First ();
 				else 
 					patient=rve18 ["entry"].Where (x => x["resource"]["resourceType"].Value<string> () == "Patient").First ()["resource"]; 
 				

@@ -90,9 +90,9 @@ namespace RentaZa.MasterDetail
             var imageBytes = BackendManager.GetSelfie(((App)Application.Current).CurrentCF);
             if (imageBytes != null)
             {
-                // The lambda captures the stream object itself, so the same stream instance is
-                // returned whenever the source is opened.
-                selfieSource = ImageSource.FromStream(() => imageBytes);
+                // Each time the source is opened it gets a new stream over the stored bytes, so the
+                // image can be loaded again.
+                selfieSource = ImageSource.FromStream(() => new System.IO.MemoryStream(imageBytes.ToArray()));
             }
             else
             {
@@ -103,7 +103,7 @@ namespace RentaZa.MasterDetail
             var imageBytesMenu = BackendManager.GetSelfie(((App)Application.Current).CurrentCF);
             if (imageBytesMenu != null)
             {
-                selfieSourceMenu = ImageSource.FromStream(() => imageBytesMenu);
+                selfieSourceMenu = ImageSource.FromStream(() => new System.IO.MemoryStream(imageBytesMenu.ToArray()));
             }
             else
             {

@@ -44,6 +44,7 @@ namespace RentaZa.ViewModels
 		public new event PropertyChangedEventHandler PropertyChanged;
 
 		public FarmacoItemModel (bool selected=false){
+			this.selezionato = selected;
 		}
 
 		public FarmacoItemModel (Farmaco farmaco, bool selected=false)

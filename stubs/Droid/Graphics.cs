@@ -32,6 +32,8 @@ namespace Android.Graphics
 			}
 			return true;
 		}
+
+		public void Recycle() => Skia.Dispose();
 	}
 
 	public static class BitmapFactory

@@ -227,7 +227,10 @@ namespace Server
 				}
 			}
 			var inside = entries.Where(e => e.When.ToUniversalTime() > from && e.When.ToUniversalTime() < to).OrderBy(e => e.When).Select(e => e.Entry).ToList();
-			return Json(new JObject { ["resourceType"] = "Bundle", ["type"] = "searchset", ["total"] = inside.Count, ["entry"] = new JArray(inside) });
+			var bundle = new JObject { ["resourceType"] = "Bundle", ["type"] = "searchset", ["total"] = inside.Count };
+			if (inside.Count > 0)
+				bundle["entry"] = new JArray(inside); // FHIR JSON leaves an empty list out
+			return Json(bundle);
 		}
 
 		static JObject Reference(string type, string url, DateTime indexed, JObject context)
