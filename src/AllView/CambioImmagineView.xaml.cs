@@ -35,7 +35,7 @@ namespace RentaZa.AllView
             MemoryStream imageStream = BackendManager.GetSelfie(((App)Application.Current).CurrentCF);
             if (imageStream != null)
             {
-                imageSource = ImageSource.FromStream(() => { return imageStream; });
+                imageSource = ImageSource.FromStream(() => { return new MemoryStream(imageStream.ToArray()); });
                 imageprofile.Source = imageSource;
             }
 
@@ -174,7 +174,8 @@ namespace RentaZa.AllView
                 {
                     // ImageManage has no await before SetSelfie, so on success imageKeepresult is
                     // already true when the click handlers check it after their own await.
-                    CopyStream(mediaFile.GetStream(), memoryStream);
+                    using (var mediaStream = mediaFile.GetStream())
+                        CopyStream(mediaStream, memoryStream);
 
                     imageSource = ImageSource.FromStream(() =>
                     {

@@ -18,7 +18,7 @@ namespace RentaZa.AllView
 			string username = ((App)App.Current).CurrentCF;
 			if (username != null)
 			{
-                SourceSite = Constants.CHANGE_PASSWORD + "?username=" + username + "&password=" + Store.Get<string>("pwd", username).Replace("=","%3D").Replace("+","%2B");
+                SourceSite = Constants.CHANGE_PASSWORD + "?username=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(Store.Get<string>("pwd", username));
 			}
 			cambioPasswordWebView.Source = SourceSite;
         }

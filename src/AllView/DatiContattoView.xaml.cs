@@ -16,7 +16,7 @@ namespace RentaZa.AllView
             InitializeComponent();
 
             string cf = ((App)Application.Current).CurrentCF;
-            datiContattoWebView.Source = Constants.CHANGE_DATA + "?username=" + cf + "&password=" + Backend.Store.Get<string>("pwd", cf).Replace("=", "%3D").Replace("+", "%2B");
+            datiContattoWebView.Source = Constants.CHANGE_DATA + "?username=" + Uri.EscapeDataString(cf) + "&password=" + Uri.EscapeDataString(Backend.Store.Get<string>("pwd", cf));
 
         }
         public List<string> GetConfiguration()

@@ -71,7 +71,7 @@ namespace RentaZa.AllView
 			if (Store.ContainsKey ("FirstDownload", cf)) {
 				update.IsVisible = false;
 			} else {
-				IsVisible = true;
+				update.IsVisible = true;
 			}
 			var listaFarmaciErogati = BackendManager.GetFarmaciErogati (((App)App.Current).CurrentCF);
 			// Supplies RefreshCommand and IsBusy, which the pull-to-refresh layout binds to.
@@ -94,10 +94,10 @@ namespace RentaZa.AllView
 		    // Clearing the selection at once keeps rows from staying highlighted when tapped.
 		    FarmaciList.ItemSelected += (sender,e) => ((ListView) sender).SelectedItem = null;
 
-			// Every DataUltimoAcquisto must match "dd MM yyyy", or ParseExact throws. For example,
-			// "05 03 2017" sorts before "28 02 2017".
+			// Every DataUltimoAcquisto but the "prescritto" marker, which sorts first, must match
+			// "dd MM yyyy", or ParseExact throws. For example, "05 03 2017" sorts before "28 02 2017".
 			FarmaciList.ItemsSource = listafarmaci.OrderByDescending (x => {
-				return DateTime.ParseExact (x.DataUltimoAcquisto, "dd MM yyyy", CultureInfo.InvariantCulture);
+				return x.DataUltimoAcquisto == "prescritto" ? DateTime.MaxValue : DateTime.ParseExact (x.DataUltimoAcquisto, "dd MM yyyy", CultureInfo.InvariantCulture);
 			});
 
 			if (listaFarmaciErogati.Count > 0) {

@@ -34,9 +34,10 @@ namespace RentaZa.AllView
 
 			ListaFarmaci = new ObservableCollection<FarmacoItemModel> ();
 
-			// Rows are ordered newest first. A DataUltimoAcquisto value that is not in "dd MM
-			// yyyy" form, e.g. "05 03 2017", makes ParseExact throw, and the view is never built.
-			IOrderedEnumerable<Farmaco> temp= FarmaciErogati.OrderByDescending (x => DateTime.ParseExact (x.DataUltimoAcquisto,"dd MM yyyy", System.Globalization.CultureInfo.InvariantCulture));
+			// Rows are ordered newest first, the "prescritto" marker before any date. Any other
+			// DataUltimoAcquisto value that is not in "dd MM yyyy" form, e.g. "05 03 2017", makes
+			// ParseExact throw, and the view is never built.
+			IOrderedEnumerable<Farmaco> temp= FarmaciErogati.OrderByDescending (x => x.DataUltimoAcquisto == "prescritto" ? DateTime.MaxValue : DateTime.ParseExact (x.DataUltimoAcquisto,"dd MM yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
 			foreach (Farmaco f in temp) {
 				// Because of the ordering, the first entry kept for each FarmacoComparer match is

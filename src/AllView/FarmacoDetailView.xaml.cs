@@ -39,9 +39,8 @@ namespace RentaZa.AllView
 				lblGruppoEquivalenza.HeightRequest = 0;
 				lblGruppoEquivalenza.IsVisible = false;
 			} else {
-				// A description that is empty but not null still wins over the code here, so the
-				// label can show blank.
-				lblGruppoEquivalenza.Text = farmaco.DescrizioneGruppoDiEquivalenza ?? farmaco.CodiceGruppoDiEquivalenza;
+				// An empty description falls back to the code, as a missing one does.
+				lblGruppoEquivalenza.Text = string.IsNullOrEmpty (farmaco.DescrizioneGruppoDiEquivalenza) ? farmaco.CodiceGruppoDiEquivalenza : farmaco.DescrizioneGruppoDiEquivalenza;
 			}
 
 			if (string.IsNullOrEmpty (farmaco.DescrizioneAIC)) {

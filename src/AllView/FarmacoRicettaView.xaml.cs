@@ -57,7 +57,7 @@ namespace RentaZa.AllView
 			else
 			{
 				LabelGruppoEquivalenza = "farmaco " + index + " - gruppo equivalenza";
-				GruppoEquivalenza = farmaco.DescrizioneGruppoDiEquivalenza ?? farmaco.CodiceGruppoDiEquivalenza;
+				GruppoEquivalenza = farmaco.DescrizioneGruppoDiEquivalenza ?? gruppoEq;
 
 
 				LabelAIC = "farmaco " + index + " - AIC";

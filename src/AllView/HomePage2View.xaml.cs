@@ -37,7 +37,7 @@ namespace RentaZa.AllView
             }
             else
             {
-                IsVisible = true;
+                update.IsVisible = true;
             }
         }
 

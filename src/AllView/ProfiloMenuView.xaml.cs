@@ -55,7 +55,7 @@ namespace RentaZa.AllView
 			Dictionary<string, string> memberInfoGetProperties = AppInfoUtil.Get (((App)Application.Current).CurrentCF);
 			// Logged once per construction, not per display. Reusing an instance will not log it
 			// again.
-			EngagementAgent.StartActivity ("Termini e Privacy", memberInfoGetProperties);
+			EngagementAgent.StartActivity ("Impostazioni", memberInfoGetProperties);
             
         }
 

@@ -39,13 +39,12 @@ namespace RentaZa.AllView
             InitializeComponent();
 
             // The stored selfie stream is kept in a field because ImageSource.FromStream reads it
-            // lazily through the lambda; the same stream object is handed to the image on each
-            // read.
+            // lazily through the lambda; each read gets a new stream over its bytes.
             memoryStream = BackendManager.GetSelfie(((App)Application.Current).CurrentCF);
 
             if (memoryStream != null)
             {
-                imageSource = ImageSource.FromStream(() => memoryStream);
+                imageSource = ImageSource.FromStream(() => new System.IO.MemoryStream(memoryStream.ToArray()));
                 imageprofile.Source = imageSource;
             }
 
@@ -84,7 +83,7 @@ namespace RentaZa.AllView
             }
             else
             {
-                patient = json["entry"].Where(x => x["resourceType"].Value<string>() == "Patient").First();
+                patient = json["entry"].Where(x => x["resourceType"] != null && x["resourceType"].Value<string>() == "Patient").First();
             }
 
             // Names and address are lowered before ToTitleCase because ToTitleCase leaves all-caps
@@ -106,8 +105,8 @@ namespace RentaZa.AllView
 
         public async void TakePictureClick(object sender, EventArgs e)
         {
-            // imageKeepresult is never reset, so after one kept picture a later cancel still saves
-            // and shows the previous imageSource and memoryStream.
+            // TakePicture clears imageKeepresult first, so a cancelled or failed capture saves
+            // nothing.
             await TakePicture();
             if (imageKeepresult)
             {
@@ -169,6 +168,7 @@ namespace RentaZa.AllView
         private async Task TakePicture()
         {
             this.Setup();
+            imageKeepresult = false;
 
             CancellationToken cancellationToken = default(CancellationToken);
             var mediaStorageOptions = new CameraMediaStorageOptions
@@ -206,9 +206,9 @@ namespace RentaZa.AllView
 
                     CopyStream(mediaFile.Source, memoryStream);
 
-                    // mediaFile.Source has already been read to its end by CopyStream, so this
-                    // lambda hands out a stream positioned at the end.
-                    imageSource = ImageSource.FromStream(() => mediaFile.Source);
+                    // mediaFile.Source has already been read to its end by CopyStream, so the
+                    // image reads the copy instead.
+                    imageSource = ImageSource.FromStream(() => new System.IO.MemoryStream(memoryStream.ToArray()));
                     imageKeepresult = true;
                     return mediaFile;
                 }
@@ -220,13 +220,14 @@ namespace RentaZa.AllView
         private async Task SelectPicture()
         {
             this.Setup();
+            imageKeepresult = false;
 
             try
             {
                 MediaFile mediaFile = null;
 
                 // Cancelling the gallery or a missing EXIF block throws here or below and lands in
-                // the empty catch, leaving the previous state untouched.
+                // the empty catch, and no picture is kept.
                 var returnedMediaFile = await this._mediaPicker.SelectPhotoAsync(new CameraMediaStorageOptions
                 {
                     DefaultCamera = CameraDevice.Front,
@@ -243,7 +244,7 @@ namespace RentaZa.AllView
                 memoryStream = new System.IO.MemoryStream();
                 CopyStream(mediaFile.Source, memoryStream);
 
-                imageSource = ImageSource.FromStream(() => mediaFile.Source);
+                imageSource = ImageSource.FromStream(() => new System.IO.MemoryStream(memoryStream.ToArray()));
                 imageKeepresult = true;
             }
             catch (Exception ex)

@@ -105,10 +105,13 @@ namespace RentaZa.AllView
 			foreach(Prescrizione r1 in list1)
 				AddRicetta(r1);
 
-			// The buttons are hidden once no medicines have been dispensed. Nothing here makes
-			// them visible again, so a later refresh cannot bring them back.
+			// The buttons are hidden while no medicines have been dispensed, and shown again once
+			// a later refresh finds some.
 			if(BackendManager.GetFarmaciErogati(((App)Application.Current).CurrentCF).Count() == 0)
 			{	buttons.IsVisible = false;
+			}
+			else
+			{	buttons.IsVisible = true;
 			}
 		}
 	}

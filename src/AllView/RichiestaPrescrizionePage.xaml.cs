@@ -60,11 +60,11 @@ namespace RentaZa.AllView
         public void Set()
         {            
             ListaFarmaci = new ObservableCollection<FarmacoItemModel>(ListaFarmaciSelezionati);
-            // The list shows a sorted snapshot, not ListaFarmaci itself, so removals via
-            // FarmacoButton_Clicked change what is sent but not what is displayed. ParseExact
-            // throws FormatException if any DataUltimoAcquisto is not exactly "dd MM yyyy", e.g.
-            // "05 03 2017" parses but "5/3/2017" does not.
-            FarmaciList.ItemsSource = ListaFarmaci.OrderByDescending(x => DateTime.ParseExact(x.DataUltimoAcquisto, "dd MM yyyy", System.Globalization.CultureInfo.InvariantCulture));
+            // The list shows ListaFarmaci itself, sorted, so removals via FarmacoButton_Clicked
+            // change both what is sent and what is displayed. The "prescritto" marker sorts first;
+            // ParseExact throws FormatException if any other DataUltimoAcquisto is not exactly
+            // "dd MM yyyy", e.g. "05 03 2017" parses but "5/3/2017" does not.
+            FarmaciList.ItemsSource = ListaFarmaci = new ObservableCollection<FarmacoItemModel>(ListaFarmaci.OrderByDescending(x => x.DataUltimoAcquisto == "prescritto" ? DateTime.MaxValue : DateTime.ParseExact(x.DataUltimoAcquisto, "dd MM yyyy", System.Globalization.CultureInfo.InvariantCulture)));
 
             // Must run before the medico checks below: it fills medico, and a null medico makes
             // the next line throw.

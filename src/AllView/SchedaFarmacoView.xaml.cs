@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 using Xamarin.Forms;
@@ -27,7 +28,7 @@ namespace RentaZa.AllView
 				lblGruppoEquivalenza.HeightRequest = 0;
 				lblGruppoEquivalenza.IsVisible = false;
 			} else {
-				lblGruppoEquivalenza.Text = farmaco.DescrizioneGruppoDiEquivalenza ?? farmaco.CodiceGruppoDiEquivalenza;
+				lblGruppoEquivalenza.Text = String.IsNullOrEmpty(farmaco.DescrizioneGruppoDiEquivalenza) ? farmaco.CodiceGruppoDiEquivalenza : farmaco.DescrizioneGruppoDiEquivalenza;
 			}
 			if(String.IsNullOrEmpty(farmaco.DescrizioneAIC)) {
 				lblAICDescr.HeightRequest = 0;
@@ -51,11 +52,17 @@ namespace RentaZa.AllView
 			var itm = await BackendManager.RVE11_ProductMonographSearch(code, (App.Current as App).CurrentCF);
 
 			if (itm != null) {
-				// The monograph JSON is lower-cased and HTML-decoded first, so tags and &nbsp; are
-				// stripped as plain text; runs of whitespace then collapse to one space.
-				var temp = System.Net.WebUtility.HtmlDecode(itm.ToString().ToLower());
-				temp = System.Text.RegularExpressions.Regex.Replace(temp, "<[^>]+>|&nbsp;", "").Trim();
-				temp = System.Text.RegularExpressions.Regex.Replace(temp, "\\s{2,}", " ");
+				// Each monograph text is lower-cased and HTML-decoded first, so tags and &nbsp; are
+				// stripped as plain text; whitespace then collapses to one space. The texts are
+				// cleaned one by one, so a decoded quote, bracket or line break stays inside its
+				// JSON string.
+				foreach (var text in itm.Descendants().OfType<JValue>().Where(x => x.Type == JTokenType.String).ToList())
+				{
+					var clean = System.Net.WebUtility.HtmlDecode(text.Value<string>().ToLower());
+					clean = System.Text.RegularExpressions.Regex.Replace(clean, "<[^>]+>|&nbsp;", "").Trim();
+					text.Value = System.Text.RegularExpressions.Regex.Replace(clean, "\\s+", " ");
+				}
+				var temp = itm.ToString();
 				// Title-casing makes the lower-cased keys match "Content", and turns underscores
 				// into spaces so the property names read as labels; the values are title-cased
 				// too.

@@ -84,11 +84,10 @@ namespace RentaZa.AllView
 
             Store.Set<string>("medicoContatti", JsonConvert.SerializeObject(medico), ((App)Application.Current).CurrentCF);
 
-            // Trim never returns null, so both events are sent on every save, even when a field is
-            // empty.
-            if (medico.Cellulare != null)
+            // An event is sent only for a field that is filled in.
+            if (!string.IsNullOrEmpty(medico.Cellulare))
                 EngagementAgent.SendEvent("Aggiunto contatto telefonico", eventDim);
-            if (medico.Email != null)
+            if (!string.IsNullOrEmpty(medico.Email))
                 EngagementAgent.SendEvent("Aggiunto contatto email", eventDim);
 
             HistoryManager.Pop();
@@ -110,7 +109,7 @@ namespace RentaZa.AllView
         public static bool IsValidEmail(string email)
         {
             email = email.Trim();
-            Regex rx = new Regex(@"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,63})$");
+            Regex rx = new Regex(@"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])?@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,63})$");
             // Empty or whitespace-only input counts as valid, so the e-mail may be left blank. The
             // whole address must match: local part and each domain label start and end with a
             // letter or digit, and the final label has 2 to 63 letters.
@@ -133,9 +132,9 @@ namespace RentaZa.AllView
             if (tel.StartsWith("0039"))
                 tel = tel.Substring(4);
 
-            // Length is checked after the prefix is removed and may include spaces or a plus. For
-            // example, "+39 3331234567" becomes " 3331234567", which is 11 characters and passes.
-            return (rx.IsMatch(tel) && tel.Length >= 9 && tel.Length <= 11);
+            // Length is checked after the prefix is removed, without the spaces. For example,
+            // "+39 333 123 4567" becomes " 333 123 4567", which counts 10 characters and passes.
+            return (rx.IsMatch(tel) && tel.Replace(" ", "").Length >= 9 && tel.Replace(" ", "").Length <= 11);
         }
     }
 }

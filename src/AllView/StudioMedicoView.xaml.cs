@@ -72,13 +72,13 @@ namespace RentaZa.AllView
 
                 if (hourEl > 12)
                 {
-                    // A second slot in the same half-day is appended with no separator, e.g.
-                    // "14:00 - 16:0017:00 - 19:00".
-                    element.AfternoonHours += da + " - " + a;
+                    // A second slot in the same half-day is appended after a comma, e.g.
+                    // "14:00 - 16:00, 17:00 - 19:00".
+                    element.AfternoonHours += (element.AfternoonHours == null ? "" : ", ") + da + " - " + a;
                 }
                 else
                 {
-                    element.MorningHours += da + " - " + a; ;
+                    element.MorningHours += (element.MorningHours == null ? "" : ", ") + da + " - " + a; ;
                 }
 
             }

@@ -1,5 +1,7 @@
 using RentaZa.AllView;
+using System.Linq;
 using RentaZa.Backend;
+using RentaZa.BusinessObjects;
 using RentaZa.SSO;
 using Xunit;
 using static RentaZa.Tests.Phone;
@@ -85,7 +87,11 @@ namespace RentaZa.Tests
 		public void ArchiveDrugOpensItsDetailAndDataSheetAndBack()
 		{
 			LoggedIn();
-			Do("tap i tuoi farmaci");
+			var drugs = BackendManager.GetFarmaciErogati("RSSMRA80A01H501U");
+			drugs.Add(new Farmaco { AIC = "034329017", DescrizioneAIC = "TORVAST 20 MG COMPRESSE", CodiceGruppoDiEquivalenza = "C10AA05", DataUltimoAcquisto = "prescritto" });
+			BackendManager.SetFarmaciErogati(drugs, "RSSMRA80A01H501U");
+			var rows = Do("tap i tuoi farmaci").Split('\n').Select(l => l.Trim()).ToList();
+			Assert.True(rows.IndexOf("TORVAST 20 MG COMPRESSE") < rows.IndexOf("TACHIPIRINA 500 MG COMPRESSE"));
 			Do("tap ok");
 			var screen = Do("tap TACHIPIRINA 500 MG COMPRESSE");
 			var view = RunningApp.menuView;
@@ -96,6 +102,7 @@ namespace RentaZa.Tests
 			screen = Do("tap scheda farmaco");
 			Assert.Contains("Indicazioni Terapeutiche", screen);
 			Assert.Contains("Febbre E Dolore Lieve O Moderato.", screen);
+			Assert.Contains("Una Compressa Fino A Tre Volte Al Giorno, \"A Stomaco Pieno\".", screen);
 			Do("back");
 			Assert.IsType<FarmacoDetailView>(view.BodyAreaContentView.Content);
 			Do("tap indietro");

@@ -15,6 +15,17 @@ namespace RentaZa.Tests
 	{
 		const string User = "RSSMRA80A01H501U";
 
+		/// <summary>The size of a picture, read and closed as the image renderer does.</summary>
+		static long Loaded(Xamarin.Forms.ImageSource source)
+		{
+			using (var stream = ((Xamarin.Forms.StreamImageSource)source).Stream(System.Threading.CancellationToken.None).Result)
+			using (var copy = new MemoryStream())
+			{
+				stream.CopyTo(copy);
+				return copy.Length;
+			}
+		}
+
 		static string Web(string screen) => screen.Split('\n').Single(l => l.Contains("web: ")).Trim().Substring(5);
 
 		[Fact]
@@ -84,6 +95,14 @@ namespace RentaZa.Tests
 			Assert.Contains("change_password.php?username=" + User, password);
 			Assert.True(Get(password).IsSuccessStatusCode);
 			Assert.False(Get(password.Replace("password=", "password=0")).IsSuccessStatusCode);
+			Restart();
+			Do("type Password Password1");
+			Do("tap accedi");
+			Assert.Equal(Loaded(RunningApp.menuView.selfieSource), Loaded(RunningApp.menuView.selfieSource));
+			Do("tap hamb.png");
+			Do("tap picture");
+			var picture = ((Xamarin.Forms.Image)RunningApp.menuView.BodyAreaContentView.Content.FindByName("imageprofile")).Source;
+			Assert.Equal(Loaded(picture), Loaded(picture));
 		}
 
 		[Fact]

@@ -46,6 +46,8 @@ namespace RentaZa.Tests
 			Assert.Contains("CARDIOASPIRIN 100 MG COMPRESSE", lines);
 			Assert.Equal("NS", lines[lines.IndexOf("ATORVASTATINA 20 MG") + 1]);
 			Assert.Contains("*0206977741*", lines);
+			var byAic = new FarmacoRicettaView(new RentaZa.BusinessObjects.Farmaco { AIC = "034329017", DescrizioneAIC = "TORVAST 20 MG COMPRESSE", CodiceNonSostituibilita = "1" }, 1, "DISPONIBILE");
+			Assert.Equal("TORVAST 20 MG COMPRESSE", byAic.AICDescr);
 			Do("tap esporta");
 			var open = phone.Done.Last();
 			Assert.StartsWith("open ", open);

@@ -61,6 +61,26 @@ namespace RentaZa.Tests
 		}
 
 		[Fact]
+		public void ARequestListsPrescribedDrugsFirstAndLeavesOutARemovedOne()
+		{
+			LoggedIn();
+			Do("tap ok");
+			var drugs = BackendManager.GetFarmaciErogati(User);
+			drugs.Add(new Farmaco { AIC = "034329017", DescrizioneAIC = "TORVAST 20 MG COMPRESSE", CodiceGruppoDiEquivalenza = "C10AA05", DataUltimoAcquisto = "prescritto" });
+			BackendManager.SetFarmaciErogati(drugs, User);
+			var rows = Do("tap richiedi farmaco").Split('\n').Select(l => l.Trim()).ToList();
+			Assert.True(rows.IndexOf("TORVAST 20 MG COMPRESSE") < rows.IndexOf("TACHIPIRINA 500 MG COMPRESSE"));
+			Do("tap TORVAST 20 MG COMPRESSE");
+			Do("tap TACHIPIRINA 500 MG COMPRESSE");
+			Do("tap continua");
+			Assert.DoesNotContain("TORVAST 20 MG COMPRESSE", Do("tap ic_checked.png"));
+			Do("tap messaggio");
+			var sms = ((PlainPhone)Stubs.Phone.Current).Done.Last(d => d.StartsWith("sms "));
+			Assert.Contains("TACHIPIRINA 500 MG COMPRESSE", sms);
+			Assert.DoesNotContain("TORVAST", sms);
+		}
+
+		[Fact]
 		public void DoctorShowsOfficesWithHoursByDayAndSavesValidContacts()
 		{
 			LoggedIn();
@@ -98,6 +118,9 @@ namespace RentaZa.Tests
 			Assert.True(SelezioneContacts.IsValidEmail(" "));
 			Assert.True(SelezioneContacts.IsValidEmail("a.b-c@studio.example.org"));
 			Assert.False(SelezioneContacts.IsValidEmail("a@b"));
+			var check = System.Threading.Tasks.Task.Run(() => SelezioneContacts.IsValidEmail("pietroferraristudiomedico1"));
+			Assert.True(check.Wait(1000));
+			Assert.False(check.Result);
 			Assert.True(SelezioneContacts.IsValidTel(""));
 			Assert.True(SelezioneContacts.IsValidTel("0039 3331234567"));
 			Assert.False(SelezioneContacts.IsValidTel("12345678"));
