@@ -1,5 +1,5 @@
-using RentaZa.AllView;
 using System.Linq;
+using RentaZa.AllView;
 using RentaZa.Backend;
 using RentaZa.BusinessObjects;
 using RentaZa.SSO;
