@@ -130,7 +130,7 @@ namespace RentaZa
 				{
 					menuView.ShowLoading("aggiornamento in corso...");
 					var token = BackendManager.GetToken(this.CurrentCF);
-					await BackendManager.RetriveData(this.CurrentCF, token, null);
+					await BackendManager.RetrieveData(this.CurrentCF, token, null);
 					// The body content must implement IConfigurationSerializer, or the cast
 					// throws.
 					await ((IConfigurationSerializer)menuView.BodyAreaContentView.Content).Refresh();

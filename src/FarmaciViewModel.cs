@@ -54,7 +54,7 @@ namespace RentaZa
 			var CF = ((App)(Application.Current)).CurrentCF;
 			var t = BackendManager.GetToken(CF);
 
-			await BackendManager.RetriveData(CF, t);
+			await BackendManager.RetrieveData(CF, t);
 
 			IsBusy = false;
 			// The view is refreshed only after IsBusy is cleared.

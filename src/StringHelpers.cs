@@ -39,7 +39,7 @@ namespace RentaZa
         // Null or empty input throws instead of returning the input.
         if (String.IsNullOrEmpty(input))
             throw new ArgumentException("ARGH!");
-        var first = (char)(input.First());
+        var first = input.First();
             return first.ToString().ToUpper() + input.Substring(1);
     }
   }

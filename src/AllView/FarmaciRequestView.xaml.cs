@@ -107,7 +107,7 @@ namespace RentaZa.AllView
 				foreach (ViewCell cell in ((ITemplatedItemsView<Cell>)sender).TemplatedItems) {
 				
 					if (((ToggleButton)((Grid)cell.View).Children [0]).CommandParameter.ToString().Equals(id)) { 
-						((ToggleButton)((Grid)cell.View).Children [0]).Toogle ();
+						((ToggleButton)((Grid)cell.View).Children [0]).Toggle ();
 					}
 				}
 			}

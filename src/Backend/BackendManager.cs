@@ -227,7 +227,7 @@ namespace RentaZa.Backend
       string applicationId = "2.16.840.1.113883.2.9.2.50.4.5.5000";
       string contesto = "C.4.2";
 
-      JObject r = new JObject();
+      JObject r;
       var url = StaticVariables.Constants.RVE1;
       if (XLabs.Platform.Services.Reachability.InternetConnectionStatus() == NetworkStatus.NotReachable)
       {
@@ -249,8 +249,7 @@ namespace RentaZa.Backend
 
     public static async Task<JObject> RVE10_ProductDetailSearch(string productCode, string user)
     {
-      JObject r = new JObject();
-      r = await ConvertJsonToJObject(StaticVariables.Constants.RVE10 + "?codiceprodotto=" + productCode);
+      JObject r = await ConvertJsonToJObject(StaticVariables.Constants.RVE10 + "?codiceprodotto=" + productCode);
 
       if (r != null)
       {
@@ -261,8 +260,7 @@ namespace RentaZa.Backend
 
     public static async Task<JObject> RVE11_ProductMonographSearch(string productCode, string user)
     {
-      JObject r = new JObject();
-      r = await ConvertJsonToJObject(StaticVariables.Constants.RVE11 + "?codiceprodotto=" + productCode);
+      JObject r = await ConvertJsonToJObject(StaticVariables.Constants.RVE11 + "?codiceprodotto=" + productCode);
 
       if (r != null)
       {
@@ -273,8 +271,7 @@ namespace RentaZa.Backend
 
     public static async Task<JObject> RVE12_ProductInteractionSearch(string productCode, string user)
     {
-      JObject r = new JObject();
-      r = await ConvertJsonToJObject(StaticVariables.Constants.RVE12 + "?codiceprodotto=" + productCode);
+      JObject r = await ConvertJsonToJObject(StaticVariables.Constants.RVE12 + "?codiceprodotto=" + productCode);
 
       if (r != null)
       {
@@ -285,9 +282,9 @@ namespace RentaZa.Backend
 
     public static async Task<JObject> RVE13_InteractionBetweenProductSearch(string productCode1, string productCode2, string user)
     {
-      JObject r = new JObject();
+      JObject r;
       string strUrl = StaticVariables.Constants.RVE13;
-      r = await ConvertJsonToJObject(strUrl + "?codiceprodotto=" + productCode1 + "," + productCode2); ;
+      r = await ConvertJsonToJObject(strUrl + "?codiceprodotto=" + productCode1 + "," + productCode2);
 
       if (r != null)
       {
@@ -299,7 +296,7 @@ namespace RentaZa.Backend
 
     public static async Task<JObject> RVE14_PharmacyLocation(int count, double lat, double lon, string user)
     {
-      JObject r = new JObject();
+      JObject r;
       string strUrl = StaticVariables.Constants.RVE14;
       // The en-US culture forces '.' as the decimal separator. For example, 45.4 stays "45.4" and
       // not "45,4".
@@ -315,8 +312,7 @@ namespace RentaZa.Backend
 
     public static async Task<JObject> RVE15_PhysicianSearchULSS(string ulss, string user)
     {
-      JObject r = new JObject();
-      r = await ConvertJsonToJObject(StaticVariables.Constants.RVE15 + "?ulss=" + ulss);
+      JObject r = await ConvertJsonToJObject(StaticVariables.Constants.RVE15 + "?ulss=" + ulss);
 
       if (r != null)
       {
@@ -326,7 +322,7 @@ namespace RentaZa.Backend
     }
     public static async Task<JObject> RVE15_PhysicianSearchCRM(string crm, string user, bool force = false)
     {
-      JObject r = new JObject();
+      JObject r;
       // The cached result is returned unless force is set. The same RVE15 key is shared with the
       // ULSS search, so one can overwrite the other.
       if (Store.ContainsKey("RVE15", user) && !force)
@@ -343,7 +339,7 @@ namespace RentaZa.Backend
 
     public static async Task<JObject> RVE18_GetDemographicDataMobile(string cf, string user, bool force = false)
     {
-      JObject r = new JObject();
+      JObject r;
 
       if (Store.ContainsKey("RVE18", user) && !force)
       {
@@ -361,12 +357,12 @@ namespace RentaZa.Backend
 
     public static async Task<JObject> ITI67_GetDocumentReference(string mpi, string user, DateTime dateFrom)
     {
-      JObject jo = new JObject();
+      JObject jo;
       string url = StaticVariables.Constants.ITI67;
       string date1 = "";
       // The upper bound of the query is saved as ITI67_Date only after a successful response. The
       // next query then starts from it, so documents are neither skipped nor repeated.
-      var before3 = DateTime.Now;
+      var dateTo = DateTime.Now;
 
       // se la sistema locale fissa un ora e la usa come UTC, si deve aggiungere un offset
       // ora aggiungo 2 ore per andare alle 12:00
@@ -376,12 +372,12 @@ namespace RentaZa.Backend
         "patient.identifier=urn:oid:2.16.840.1.113883.2.9.2.50.4.1.2|" + mpi + "&" +
         "type=urn:oid:2.16.840.1.113883.6.1|57833-6,urn:oid:2.16.840.1.113883.6.1|60590-7,urn:oid:2.16.840.1.113883.2.9.2.50.11.1|urn:oid:2.16.840.1.113883.2.9.2.50.11.1.2" +
         date1 +
-        "&indexed=lt" + before3.ToUniversalTime().AddHours(3).ToString("yyyy-MM-ddTHH:mm");
+        "&indexed=lt" + dateTo.ToUniversalTime().AddHours(3).ToString("yyyy-MM-ddTHH:mm");
 
       jo = await ConvertJsonToJObject(url, "", "", GetToken(user));
       if (jo != null)
       {
-        Store.Set("ITI67_Date", before3, user);
+        Store.Set("ITI67_Date", dateTo, user);
         Store.Set("ITI67", jo.ToString(), user);
         // If unpacking fails, the caller gets null, but the new date and raw response have already
         // been stored.
@@ -564,14 +560,14 @@ namespace RentaZa.Backend
             }
           }
           
-          if (stato == "ANNULLATA")
+          if (stato == StaticVariables.StatiPrescrizione.Annullata)
           {
             if (prescrizioni.Where(x => x.NumeroRicetta == numeroricetta).Any())
             {
               prescrizioni.Remove(prescrizioni.Where(x => x.NumeroRicetta == numeroricetta).First());
             }
           }
-          else if (stato == "EROGATA")
+          else if (stato == StaticVariables.StatiPrescrizione.Erogata)
           {
             // The indexed value is assumed to begin with MM/dd/yyyy. It is rewritten as "dd MM
             // yyyy" to match the format Erogazione stores. Values of 10 characters or fewer are
@@ -663,26 +659,26 @@ namespace RentaZa.Backend
     /// </summary>
     public static async Task<bool> RecuperaDocumento(Prescrizione prescrizione, List<Farmaco> farmaciErogati, string stato, string url, string user)
     {
-      var xx = await ConvertToXML(url, "", "", GetToken(user));
-      if (xx != null)
+      var doc = await ConvertToXML(url, "", "", GetToken(user));
+      if (doc != null)
       {
         try
         {
-          XmlNamespaceManager nsmgr = new XmlNamespaceManager(xx.NameTable);
+          XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
           nsmgr.AddNamespace("a", "urn:hl7-org:v3");
 
-          var codEsenzione = xx.DocumentElement.SelectSingleNode("/a:ClinicalDocument/a:component/a:structuredBody/a:component/a:section[a:code/@code='57827-8']/a:entry/a:act/a:code/@code", nsmgr).Value;
+          var codEsenzione = doc.DocumentElement.SelectSingleNode("/a:ClinicalDocument/a:component/a:structuredBody/a:component/a:section[a:code/@code='57827-8']/a:entry/a:act/a:code/@code", nsmgr).Value;
           prescrizione.CodiceEsenzione = codEsenzione;
 
           // The author time is read up to the first '+', dropping the timezone offset. For
           // example, "20170315103000+0100" parses as 15 Mar 2017 10:30:00.
-          var ds1 = xx.DocumentElement.SelectSingleNode("/a:ClinicalDocument/a:author/a:time/@value", nsmgr).Value.Split(new char[] { '+' })[0];
+          var ds1 = doc.DocumentElement.SelectSingleNode("/a:ClinicalDocument/a:author/a:time/@value", nsmgr).Value.Split(new char[] { '+' })[0];
           var dataPrescrizione = DateTime.ParseExact(ds1, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
           prescrizione.DataPrescrizione = dataPrescrizione;
-          var nre = xx.DocumentElement.SelectSingleNode("/a:ClinicalDocument/a:id/@extension", nsmgr).Value;
+          var nre = doc.DocumentElement.SelectSingleNode("/a:ClinicalDocument/a:id/@extension", nsmgr).Value;
           prescrizione.NRE = nre;
 
-          XmlNodeList fList = xx.DocumentElement.SelectNodes("/a:ClinicalDocument/a:component/a:structuredBody/a:component/a:section[a:code/@code='57828-6']/a:entry", nsmgr);
+          XmlNodeList fList = doc.DocumentElement.SelectNodes("/a:ClinicalDocument/a:component/a:structuredBody/a:component/a:section[a:code/@code='57828-6']/a:entry", nsmgr);
 
           foreach (XmlNode entry in fList)
           {
@@ -757,16 +753,16 @@ namespace RentaZa.Backend
       }
 
       // Inserimento effettiva distribuzione al paziente (rimozione dalle ricette non ancora ritirate)
-      var dd = await ConvertToXML(url, "", "", GetToken(user));
-      if (dd != null)
+      var doc = await ConvertToXML(url, "", "", GetToken(user));
+      if (doc != null)
       {
-        XmlNamespaceManager nsmgr = new XmlNamespaceManager(dd.NameTable);
+        XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
         nsmgr.AddNamespace("a", "urn:hl7-org:v3");
 
-        var ds1 = dd.DocumentElement.SelectSingleNode("/a:ClinicalDocument/a:author/a:time/@value", nsmgr).Value.Split(new char[] { '+' })[0];
+        var ds1 = doc.DocumentElement.SelectSingleNode("/a:ClinicalDocument/a:author/a:time/@value", nsmgr).Value.Split(new char[] { '+' })[0];
         DateTime erogazione = DateTime.ParseExact(ds1, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
 
-        XmlNodeList nodelist = dd.DocumentElement.SelectNodes("//a:section[@ID='EROGAZIONE_FARMACEUTICA']/a:entry", nsmgr);
+        XmlNodeList nodelist = doc.DocumentElement.SelectNodes("//a:section[@ID='EROGAZIONE_FARMACEUTICA']/a:entry", nsmgr);
 
         foreach (XmlNode entry in nodelist)
         {
@@ -854,10 +850,9 @@ namespace RentaZa.Backend
     {
       if (Store.ContainsKey("prescrizioni", user))
       {
-        string rve18s = Store.Get("prescrizioni", user);
-        if (rve18s.Length < 200) return new List<Prescrizione>();
-        var ff = JsonConvert.DeserializeAnonymousType(rve18s, new List<Prescrizione>());
-        return ff;
+        string json = Store.Get("prescrizioni", user);
+        if (json.Length < 200) return new List<Prescrizione>();
+        return JsonConvert.DeserializeAnonymousType(json, new List<Prescrizione>());
       }
       return new List<Prescrizione>();
     }
@@ -871,12 +866,11 @@ namespace RentaZa.Backend
     {
       if (Store.ContainsKey("farmacierogati", user))
       {
-        string rve18s = Store.Get("farmacierogati", user);
+        string json = Store.Get("farmacierogati", user);
         // The threshold is 160 characters for the same reason as in prescriptions. The stored
         // farmaci list is taken as empty below that length.
-        if (rve18s.Length < 160) return new List<Farmaco>();
-        var ff = JsonConvert.DeserializeAnonymousType(rve18s, new List<Farmaco>());
-        return ff;
+        if (json.Length < 160) return new List<Farmaco>();
+        return JsonConvert.DeserializeAnonymousType(json, new List<Farmaco>());
       }
       return new List<Farmaco>();
 
@@ -923,7 +917,7 @@ namespace RentaZa.Backend
       return true;
     }
 
-    public static async Task<bool> RetriveData(string username, string token, ActivityIndicatorView act = null, bool forceUpdate = false)
+    public static async Task<bool> RetrieveData(string username, string token, ActivityIndicatorView act = null, bool forceUpdate = false)
     {
       try
       {
@@ -987,9 +981,9 @@ namespace RentaZa.Backend
 
           // 3 
           // recupero i contatti del medico
-          var oo = await RVE15_PhysicianSearchCRM(crm, username, forceUpdate);
+          var rve15 = await RVE15_PhysicianSearchCRM(crm, username, forceUpdate);
           if (act != null) { act.Progress = 0.8; }
-          if (oo != null)
+          if (rve15 != null)
           {
             Persona p;
             if (Store.ContainsKey("medicoContatti", username))
@@ -1016,7 +1010,7 @@ namespace RentaZa.Backend
             var telefono = "";
             try
             {
-              telefono = oo["dati"][0]["amb"][0]["tel"].Value<string>();
+              telefono = rve15["dati"][0]["amb"][0]["tel"].Value<string>();
             }
             catch (Exception)
             {
@@ -1074,7 +1068,7 @@ namespace RentaZa.Backend
               }
             }
           }
-          else // if (oo != null)
+          else // if (rve15 != null)
           {
             await HelpManager.ShowAlert("NoNetwork");
           }

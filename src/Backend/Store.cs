@@ -10,12 +10,12 @@ namespace RentaZa.Backend
 	/// </summary>
 	public class Store
 	{
-		public static void Set<type>(string name, object obj, string userCF)
+		public static void Set<T>(string name, object obj, string userCF)
 		{
 			SimpleStorage store = SimpleStorage.EditGroup ("RentaZa");
 
             // The cast throws InvalidCastException when obj is not of the requested type.
-            store.Put<type> (name + "_" + userCF, (type)obj);
+            store.Put<T> (name + "_" + userCF, (T)obj);
 		}
 
 		public static void Set(string name, object obj, string userCF)
@@ -28,13 +28,13 @@ namespace RentaZa.Backend
 			return Get<string>(name, userCF);
 		}
 
-		public static type Get<type>(string name, string userCF)
+		public static T Get<T>(string name, string userCF)
 		{
 			SimpleStorage store = SimpleStorage.EditGroup ("RentaZa");
 			// Callers that must tolerate a missing key check ContainsKey first, since Get throws
 			// instead of returning a default.
 			if (store.HasKey (name + "_" + userCF)) {
-				return store.Get<type> (name + "_" + userCF);
+				return store.Get<T> (name + "_" + userCF);
 			} else {
 				throw new Exception ("RentaZa: Object " + name + " not found in store.");
 			}

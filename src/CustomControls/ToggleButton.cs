@@ -21,7 +21,7 @@ namespace RentaZa.PCL.CustomControls
 		{
 			GestureRecognizers.Add(new TapGestureRecognizer((v, o) =>
 			{
-				Toogle();
+				Toggle();
 				Clicked?.Invoke(this, EventArgs.Empty);
 			}));
 		}
@@ -59,7 +59,7 @@ namespace RentaZa.PCL.CustomControls
 		/// <summary>
 		/// Flips the state without raising Clicked.
 		/// </summary>
-		public void Toogle()
+		public void Toggle()
 		{
 			IsChecked = !IsChecked;
 		}

@@ -44,7 +44,7 @@ namespace RentaZa.MasterDetail
 
 			// Statuses DISPONIBILE and IN_CARICO count as active prescriptions; the header shows
 			// the section name rather than the user name.
-			if (lista.Where (x => x.Stato == "DISPONIBILE" || x.Stato == "IN_CARICO").Count () > 0) {
+			if (lista.Where (x => x.Stato == StaticVariables.StatiPrescrizione.Disponibile || x.Stato == StaticVariables.StatiPrescrizione.InCarico).Count () > 0) {
 				((App)App.Current).menuView.BodyAreaContentView.Content = new AllView.RicetteView ();
 				view.MenuLabel.Text = HelpManager.HEADER ["Ricette"];
 				view.HelpButtonImage.IsVisible = true;

@@ -182,8 +182,8 @@ namespace RentaZa.MasterDetail
                 IsVisible = false
             };
 
-            var sg = new TapGestureRecognizer();
-            sg.Tapped += (s, e) => {
+            var menuTap = new TapGestureRecognizer();
+            menuTap.Tapped += (s, e) => {
                 AnimatePanel();
             };
 
@@ -194,7 +194,7 @@ namespace RentaZa.MasterDetail
             };
 
 
-            MenuButtonImage.GestureRecognizers.Add(sg);
+            MenuButtonImage.GestureRecognizers.Add(menuTap);
 
             TopAreaStackLayout = new StackLayout
             {
@@ -624,10 +624,10 @@ namespace RentaZa.MasterDetail
 
             // The font file name is derived from the face name, e.g. "HelveticaNeue-Bold" loads
             // "HelveticaNeue-Bold.ttf".
-            var b = "HelveticaNeue";
+            var font = "HelveticaNeue";
             if (bold)
             {
-                b = "HelveticaNeue-Bold";
+                font = "HelveticaNeue-Bold";
             }
 
             var sl = new StackLayout
@@ -644,8 +644,8 @@ namespace RentaZa.MasterDetail
                         TextColor = Color.FromHex("196A97"),
                         FontSize = 20,
 
-                        FontFile = b + ".ttf",
-                        FontName = b,
+                        FontFile = font + ".ttf",
+                        FontName = font,
 
                         HeightRequest = 32
                     }
@@ -657,12 +657,12 @@ namespace RentaZa.MasterDetail
             // children per item.
             this.MenuAreaStackLayout.Children.Add(new BoxView { Color = Color.FromHex("196A97"), WidthRequest = 100, HeightRequest = 3, Margin = 0 });//define the BoxView's color
 
-            var tabGestureRecognizer = new TapGestureRecognizer();
-            tabGestureRecognizer.Tapped += (sender, e) =>
+            var tapGestureRecognizer = new TapGestureRecognizer();
+            tapGestureRecognizer.Tapped += (sender, e) =>
             {
                 Tap_Tapped(sl, TargetType, callback);
             };
-            GestureManager.AddGesture(sl, tabGestureRecognizer);
+            GestureManager.AddGesture(sl, tapGestureRecognizer);
 
             return sl;
         }
@@ -713,11 +713,10 @@ namespace RentaZa.MasterDetail
                 Selfie.Source = selfieSource;
                 SelfieMenu.Source = selfieSourceMenu;
 
-                // Despite the name, this is the menu's current Y; it is reused so the slide moves
-                // only horizontally.
-                var menuX = this.MenuAreaStackLayoutTop.Y;
+                // The menu's current Y is reused so the slide moves only horizontally.
+                var menuY = this.MenuAreaStackLayoutTop.Y;
 
-                var p = new Rectangle(0, menuX, _panelWidth, MenuAreaStackLayoutTop.Height);
+                var p = new Rectangle(0, menuY, _panelWidth, MenuAreaStackLayoutTop.Height);
                 await MenuAreaStackLayoutTop.LayoutTo(p, 250, Easing.CubicIn);
                 // The dimmed background appears only after the slide-in finishes, and is hidden
                 // only after the slide-out finishes, so a tap on it cannot start a second toggle
@@ -726,9 +725,9 @@ namespace RentaZa.MasterDetail
             }
             else
             {
-                var menuX = this.MenuAreaStackLayoutTop.Y;
+                var menuY = this.MenuAreaStackLayoutTop.Y;
 
-                var p = new Rectangle(-_panelWidth, menuX, _panelWidth, MenuAreaStackLayoutTop.Height);
+                var p = new Rectangle(-_panelWidth, menuY, _panelWidth, MenuAreaStackLayoutTop.Height);
                 await MenuAreaStackLayoutTop.LayoutTo(p, 250, Easing.CubicOut);
                 MenuAreaBackground.IsVisible = false;
             }

@@ -291,7 +291,7 @@ namespace RentaZa.SSO
 
                         ((App)Application.Current).CurrentCF = username;
 
-                        var updateRes = await BackendManager.RetriveData(username, tok, act,false);
+                        var updateRes = await BackendManager.RetrieveData(username, tok, act,false);
                         // If the data download fails after a good login, the flow falls back to
                         // offline mode instead of opening the menu.
                         if (updateRes)
@@ -323,7 +323,7 @@ namespace RentaZa.SSO
                                     ((App)Application.Current).NotificationsRegisterFunc();
                                 }
 
-                                var properties =(Dictionary<string,string>) AppInfoUtil.Get(((App)Application.Current).CurrentCF);
+                                var properties = AppInfoUtil.Get(((App)Application.Current).CurrentCF);
 
                                 EngagementAgent.SendAppInfo(properties);
 
@@ -346,7 +346,7 @@ namespace RentaZa.SSO
                             }
                             else
                             {
-                                await BackendManager.RetriveData(username, tok, act,true);
+                                await BackendManager.RetrieveData(username, tok, act,true);
                                 MessagingCenter.Send("", "Refresh");
                             }
                         }
