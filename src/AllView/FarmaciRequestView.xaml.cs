@@ -28,7 +28,7 @@ namespace RentaZa.AllView
 		{
 			InitializeComponent ();
 
-			(((App)Application.Current).menuView.TopLine as View).IsVisible = true;
+			((App)Application.Current).menuView.TopLine.IsVisible = true;
 
 			List<Farmaco> FarmaciErogati = BackendManager.GetFarmaciErogati (((App)Application.Current).CurrentCF);
 
@@ -37,9 +37,9 @@ namespace RentaZa.AllView
 			// Rows are ordered newest first, the "prescritto" marker before any date. Any other
 			// DataUltimoAcquisto value that is not in "dd MM yyyy" form, e.g. "05 03 2017", makes
 			// ParseExact throw, and the view is never built.
-			IOrderedEnumerable<Farmaco> temp= FarmaciErogati.OrderByDescending (x => x.DataUltimoAcquisto == "prescritto" ? DateTime.MaxValue : DateTime.ParseExact (x.DataUltimoAcquisto,"dd MM yyyy", System.Globalization.CultureInfo.InvariantCulture));
+			IOrderedEnumerable<Farmaco> ordinati = FarmaciErogati.OrderByDescending (x => x.DataUltimoAcquisto == "prescritto" ? DateTime.MaxValue : DateTime.ParseExact (x.DataUltimoAcquisto,"dd MM yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
-			foreach (Farmaco f in temp) {
+			foreach (Farmaco f in ordinati) {
 				// Because of the ordering, the first entry kept for each FarmacoComparer match is
 				// the most recent one. A later one is added only when the kept row with the same
 				// AIC reads "prescritto".
@@ -65,7 +65,7 @@ namespace RentaZa.AllView
 				// This view is pushed before its content is replaced, so going back returns to it
 				// with the ticks kept.
 				HistoryManager.Push (this);
-				((Label)((App)Application.Current).menuView.MenuLabel).Text = HelpManager.HEADER ["Richiedi farmaco"];
+				((App)Application.Current).menuView.MenuLabel.Text = HelpManager.HEADER ["Richiedi farmaco"];
 				((App)Application.Current).menuView.BodyAreaContentView.Content = page;
 			};
 
@@ -101,7 +101,7 @@ namespace RentaZa.AllView
 			String id = item.ChiaveUnivoca;
 			item.Selezionato = !item.Selezionato;
 
-			if (((Object)e).GetType () != typeof(ToggleButton)) {
+			if (e.GetType () != typeof(ToggleButton)) {
 				// Keeps the row's checkbox image in step with the Selezionato value just flipped.
 				// This relies on the ToggleButton being the first child of each cell's Grid.
 				foreach (ViewCell cell in ((ITemplatedItemsView<Cell>)sender).TemplatedItems) {

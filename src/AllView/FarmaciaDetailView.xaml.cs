@@ -22,8 +22,8 @@ namespace RentaZa.AllView
 		public FarmaciaDetailView ()
 		{
 			InitializeComponent ();
-            TapGestureRecognizer tap2 = new TapGestureRecognizer();
-            tap2.Tapped += (s, e) =>
+            TapGestureRecognizer telefonoTap = new TapGestureRecognizer();
+            telefonoTap.Tapped += (s, e) =>
             {
                 IPhoneCallTask phoneDialer = MessagingPlugin.PhoneDialer;
                 if (phoneDialer.CanMakePhoneCall)
@@ -35,7 +35,7 @@ namespace RentaZa.AllView
             };
             // Telefono is the x:Name label from the XAML, so InitializeComponent must run before
             // this line.
-            Telefono.GestureRecognizers.Add(tap2);
+            Telefono.GestureRecognizers.Add(telefonoTap);
 
 
         }

@@ -48,8 +48,8 @@ namespace RentaZa.AllView
 			// _cancelSource. Its result is not awaited, so positions arrive through
 			// PositionChanged or PositionError.
 			_geolocator.GetPositionAsync(10000, _cancelSource.Token, true);
-			var sections = AppInfoUtil.Get(((App)Application.Current).CurrentCF);
-			EngagementAgent.StartActivity("Farmacie", sections);
+			var properties = AppInfoUtil.Get(((App)Application.Current).CurrentCF);
+			EngagementAgent.StartActivity("Farmacie", properties);
 			// Not awaited. This request and the PositionChanged handler can both reach
 			// GetFarmacie, so the backend may be queried twice.
 			GetPosition();

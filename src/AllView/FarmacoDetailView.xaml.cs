@@ -27,8 +27,8 @@ namespace RentaZa.AllView
 			farmaco = farmacoModel;
 			Set ();
 
-			var temp = RentaZa.Utility.AppInfoUtil.Get (((App)Application.Current).CurrentCF);
-			Microsoft.Azure.Engagement.Xamarin.EngagementAgent.StartActivity ("Farmaco Dettaglio", temp, null);
+			var properties = RentaZa.Utility.AppInfoUtil.Get (((App)Application.Current).CurrentCF);
+			Microsoft.Azure.Engagement.Xamarin.EngagementAgent.StartActivity ("Farmaco Dettaglio", properties, null);
 		}
 
 		void Set()

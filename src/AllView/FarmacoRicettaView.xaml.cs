@@ -68,7 +68,7 @@ namespace RentaZa.AllView
 			}
 
 			// Exact, case-sensitive match; any other state, including null, gives purple.
-			if (prescrState == "DISPONIBILE")
+			if (prescrState == Backend.StaticVariables.StatiPrescrizione.Disponibile)
 			{
 				Color = Color.FromHex("#196896");
 				imgCircle.Source = "cerchioBlu30.png";

@@ -10,8 +10,7 @@ namespace RentaZa.AllView
         public HomePage2View()
         {
             InitializeComponent();
-            var notifiche = 0;
-            control(notifiche);
+            control(0);
         }
 
         /// <summary>
@@ -29,9 +28,7 @@ namespace RentaZa.AllView
                 notifyMe.IsVisible = false;
 
             var cf = ((App)App.Current).CurrentCF;
-            var response = Backend.Store.ContainsKey("FirstDownload", cf);
-
-            if (response)
+            if (Backend.Store.ContainsKey("FirstDownload", cf))
             {
                 update.IsVisible = false;
             }

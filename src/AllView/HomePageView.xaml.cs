@@ -16,10 +16,9 @@ namespace RentaZa.AllView
         public HomePageView()
         {
             InitializeComponent();
-            int i = 0;
             // The count is always zero here, so the banner starts hidden even though the markup
             // sets it visible.
-            control(i);
+            control(0);
           
             TapGestureRecognizer t =  new TapGestureRecognizer();
             t.Tapped +=(s,e)=>{

@@ -47,8 +47,8 @@ namespace RentaZa.AllView
 
 		public async void Set()
 		{
-			var currentForm = ((App)Application.Current).CurrentCF;
-			JObject doctorData = await BackendManager.RVE15_PhysicianSearchCRM(Store.Get<string>("medicoCRM",currentForm),currentForm, false);
+			var cf = ((App)Application.Current).CurrentCF;
+			JObject doctorData = await BackendManager.RVE15_PhysicianSearchCRM(Store.Get<string>("medicoCRM",cf),cf, false);
 			if (doctorData != null && doctorData["dati"] != null && doctorData["dati"].Count() > 0)
 			{
 				// The name is lowercased and then title-cased, so "ABC DEF" becomes "Abc Def".
@@ -85,10 +85,10 @@ namespace RentaZa.AllView
 
 		public async Task Refresh()
 		{
-			var currentForm = ((App)Application.Current).CurrentCF;
+			var cf = ((App)Application.Current).CurrentCF;
 			// With no saved contacts, the list and button are left untouched.
-			if (!Store.ContainsKey("medicoContatti", currentForm)) return;
-			doctor = JsonConvert.DeserializeObject<Persona>(Store.Get<string>("medicoContatti",currentForm));
+			if (!Store.ContainsKey("medicoContatti", cf)) return;
+			doctor = JsonConvert.DeserializeObject<Persona>(Store.Get<string>("medicoContatti",cf));
 			if (ListaContattiMedico == null)
             {
 				ListaContattiMedico = new ObservableCollection<ContattoModel>();

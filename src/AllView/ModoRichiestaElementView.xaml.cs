@@ -17,8 +17,8 @@ namespace RentaZa.AllView
 
 		public string ModoNome
 		{
-			get { return ((LabelPlus)modoNome).Text; }
-			set { ((LabelPlus)modoNome).Text = value; }
+			get { return modoNome.Text; }
+			set { modoNome.Text = value; }
 		}
 
 		public string ModoIcona

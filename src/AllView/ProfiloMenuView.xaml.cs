@@ -52,10 +52,10 @@ namespace RentaZa.AllView
 
 			// Analytics properties come from the current user's CurrentCF, which must be set
 			// before this screen is built.
-			Dictionary<string, string> memberInfoGetProperties = AppInfoUtil.Get (((App)Application.Current).CurrentCF);
+			Dictionary<string, string> properties = AppInfoUtil.Get (((App)Application.Current).CurrentCF);
 			// Logged once per construction, not per display. Reusing an instance will not log it
 			// again.
-			EngagementAgent.StartActivity ("Impostazioni", memberInfoGetProperties);
+			EngagementAgent.StartActivity ("Impostazioni", properties);
             
         }
 

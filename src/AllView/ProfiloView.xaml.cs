@@ -197,7 +197,6 @@ namespace RentaZa.AllView
                 {
                     MediaFile mediaFile = t.Result;
 
-                    var e = mediaFile.Exif.Orientation.ToString();
                     // EXIF orientation is stored as its integer value and turned into a rotation
                     // angle by ImageOrientation.GetRotation.
                     orientation = (int)mediaFile.Exif.Orientation;
@@ -224,20 +223,15 @@ namespace RentaZa.AllView
 
             try
             {
-                MediaFile mediaFile = null;
-
                 // Cancelling the gallery or a missing EXIF block throws here or below and lands in
                 // the empty catch, and no picture is kept.
-                var returnedMediaFile = await this._mediaPicker.SelectPhotoAsync(new CameraMediaStorageOptions
+                MediaFile mediaFile = await this._mediaPicker.SelectPhotoAsync(new CameraMediaStorageOptions
                 {
                     DefaultCamera = CameraDevice.Front,
                     MaxPixelDimension = 400
                 });
 
 
-                mediaFile = returnedMediaFile;
-
-                var e = mediaFile.Exif.Orientation.ToString();
                 orientation = (int)mediaFile.Exif.Orientation;
 
 

@@ -17,7 +17,7 @@ namespace RentaZa.AllView
             prescrizione = ricetta;
             Color c = Color.FromHex("#196896");
             // Any state other than "DISPONIBILE", including null, counts as state 1 (violet).
-            if (prescrizione.Stato == "DISPONIBILE")
+            if (prescrizione.Stato == Backend.StaticVariables.StatiPrescrizione.Disponibile)
             {
                 _state = 0;
                 c = Color.FromHex("#196896"); //blu

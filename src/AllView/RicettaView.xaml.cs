@@ -31,7 +31,7 @@ namespace RentaZa.AllView
 
         private void Set()
         {
-            if (prescrizione.Stato == "DISPONIBILE")
+            if (prescrizione.Stato == Backend.StaticVariables.StatiPrescrizione.Disponibile)
             {
                 Color = Color.FromHex("#196896");
                 imgFullScreen.Source = "FullScreen.png";
@@ -77,7 +77,7 @@ namespace RentaZa.AllView
                 // The view is pushed before the body is replaced, so the back button in
                 // BarcodeView can come back here.
                 HistoryManager.Push(this);
-                ((Label)((App)Application.Current).menuView.MenuLabel).Text = HelpManager.HEADER["Schermata codici a barre"];
+                ((App)Application.Current).menuView.MenuLabel.Text = HelpManager.HEADER["Schermata codici a barre"];
                 ((App)Application.Current).menuView.BodyAreaContentView.Content = new BarcodeView(prescrizione, Color);
             };
             barcode.GestureRecognizers.Add(tgr);

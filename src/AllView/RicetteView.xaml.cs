@@ -33,7 +33,7 @@ namespace RentaZa.AllView
 		async void ButtonFarmaci_Clicked(object sender, EventArgs e)
 		{	HistoryManager.Push(this);
 
-			((Label)((App)Application.Current).menuView.MenuLabel).Text = HelpManager.HEADER["Archivio farmaci"];
+			((App)Application.Current).menuView.MenuLabel.Text = HelpManager.HEADER["Archivio farmaci"];
 			
 			FarmaciArchiveView farmacivw;
 			((App)Application.Current).menuView.BodyAreaContentView.Content = farmacivw=new FarmaciArchiveView();
@@ -48,7 +48,7 @@ namespace RentaZa.AllView
 		void ButtonRichiedi_Clicked(object sender, EventArgs e)
 		{	HistoryManager.Push(this);
 
-			((Label)((App)Application.Current).menuView.MenuLabel).Text = HelpManager.HEADER["Richiedi farmaco"];
+			((App)Application.Current).menuView.MenuLabel.Text = HelpManager.HEADER["Richiedi farmaco"];
 			((App)Application.Current).menuView.BodyAreaContentView.Content = new FarmaciRequestView();
 		}
 		public void AddRicetta(Prescrizione ricetta)
@@ -57,7 +57,7 @@ namespace RentaZa.AllView
 		}
 		public void Tap(ContentView v)
 		{	HistoryManager.Push(this);
-			((Label)((App)Application.Current).menuView.MenuLabel).Text = HelpManager.HEADER["Dettaglio della ricetta"];
+			((App)Application.Current).menuView.MenuLabel.Text = HelpManager.HEADER["Dettaglio della ricetta"];
 			
 			((App)Application.Current).menuView.BodyAreaContentView.Content = new RicettaView(((RicettaElementView)v).prescrizione);
 		}
@@ -75,8 +75,8 @@ namespace RentaZa.AllView
 			// RefreshCommand and IsBusy.
 			BindingContext = new FarmaciViewModel(this);
 	
-			int ric_attive = ricette.Where(x=>x.Stato=="DISPONIBILE").Count();
-			int ric_sospese = ricette.Where(x=>x.Stato=="IN_CARICO").Count();
+			int ric_attive = ricette.Where(x=>x.Stato==StaticVariables.StatiPrescrizione.Disponibile).Count();
+			int ric_sospese = ricette.Where(x=>x.Stato==StaticVariables.StatiPrescrizione.InCarico).Count();
 
 			gridN1.Text = ric_attive.ToString();
 			gridN2.Text = ric_sospese.ToString();
@@ -101,7 +101,7 @@ namespace RentaZa.AllView
 			
 			// Only the two counted states are listed; any other state is left out. Sorting
 			// ascending and then reversing puts the newest prescription first.
-			var list1 = ricette.Where(x=>x.Stato=="DISPONIBILE" || x.Stato=="IN_CARICO").OrderBy(x=>x.DataPrescrizione).Reverse();
+			var list1 = ricette.Where(x=>x.Stato==StaticVariables.StatiPrescrizione.Disponibile || x.Stato==StaticVariables.StatiPrescrizione.InCarico).OrderBy(x=>x.DataPrescrizione).Reverse();
 			foreach(Prescrizione r1 in list1)
 				AddRicetta(r1);
 

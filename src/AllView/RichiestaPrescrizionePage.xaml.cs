@@ -156,13 +156,13 @@ namespace RentaZa.AllView
 
             string MedicinaliRichiesti = "";
 
-            string doppioA = "\n• {0} - {1}";
+            string formatoRiga = "\n• {0} - {1}";
 
             foreach (FarmacoItemModel f in ListaFarmaci)
             {
                 // Each medicine becomes one bullet line, e.g. "\n• 012345 - Name"; with an empty
                 // list the message body has no bullets but is still sent.
-                MedicinaliRichiesti += string.Format(doppioA, f.CodiceCalcolato, f.DescrizioneCalcolata);
+                MedicinaliRichiesti += string.Format(formatoRiga, f.CodiceCalcolato, f.DescrizioneCalcolata);
             }
 
             //Fine Compilazione
@@ -310,7 +310,7 @@ namespace RentaZa.AllView
         private void GetDatiInvio()
         {
             //dati paziente da store
-            var p = JObject.Parse(Store.Get<string>("RVE18", ((App)(App.Current)).CurrentCF));
+            var p = JObject.Parse(Store.Get<string>("RVE18", ((App)App.Current).CurrentCF));
             try
             {
                 JToken jp;

@@ -47,8 +47,8 @@ namespace RentaZa.AllView
 		}
 
 		private async void GetDetails(string code) {
-			var menuVm = (App.Current as App) ?.menuView;
-			menuVm.ShowLoading("Download dettagli farmaco");
+			var menuView = (App.Current as App) ?.menuView;
+			menuView.ShowLoading("Download dettagli farmaco");
 			var itm = await BackendManager.RVE11_ProductMonographSearch(code, (App.Current as App).CurrentCF);
 
 			if (itm != null) {
@@ -62,19 +62,18 @@ namespace RentaZa.AllView
 					clean = System.Text.RegularExpressions.Regex.Replace(clean, "<[^>]+>|&nbsp;", "").Trim();
 					text.Value = System.Text.RegularExpressions.Regex.Replace(clean, "\\s+", " ");
 				}
-				var temp = itm.ToString();
 				// Title-casing makes the lower-cased keys match "Content", and turns underscores
 				// into spaces so the property names read as labels; the values are title-cased
 				// too.
-				var between = JObject.Parse(CultureInfo.CurrentCulture.TextInfo.ToTitleCase(temp.ToString().ToLower()).Replace("_", " "));
-				lstCaratteristiche.ItemsSource = between["Content"][0].ToObject<Dictionary<string, string>>();
+				var scheda = JObject.Parse(CultureInfo.CurrentCulture.TextInfo.ToTitleCase(itm.ToString().ToLower()).Replace("_", " "));
+				lstCaratteristiche.ItemsSource = scheda["Content"][0].ToObject<Dictionary<string, string>>();
 			} else {
 				// A null result leaves the sheet empty, so the previous screen is shown instead.
 				HistoryManager.Pop();
 			}
 			 
             
-			menuVm?.HideLoading();
+			menuView?.HideLoading();
             
 		}
 

@@ -30,7 +30,7 @@ namespace RentaZa.AllView
             
         }
         
-        private class HoursArray
+        private class DayHours
         {
             public string DayName { get; set; }
             public string MorningHours { get; set; }
@@ -40,7 +40,7 @@ namespace RentaZa.AllView
         public void SetOrario(JToken orari)
         {
 
-            var hoursArray = new List<HoursArray>();
+            var dayHours = new List<DayHours>();
 
             foreach (var el in orari)
             {
@@ -49,18 +49,18 @@ namespace RentaZa.AllView
                 // throws.
                 var day = el["gg"].Value<string>().Substring(0, 3);
 
-                var element = new HoursArray();
+                var element = new DayHours();
                 element.DayName = day;
 
                 // A repeated day reuses its existing row, so rows keep the order in which each day
                 // first appears in "orari", not calendar order.
-                if(hoursArray.Where(x => x.DayName == day).Any())
+                if(dayHours.Where(x => x.DayName == day).Any())
                 {
-                    element = hoursArray.Where(x => x.DayName == day).First();
+                    element = dayHours.Where(x => x.DayName == day).First();
                 }
                 else
                 {
-                    hoursArray.Add(element);
+                    dayHours.Add(element);
                 }
 
                 var da = el["da"].Value<string>();
@@ -68,9 +68,9 @@ namespace RentaZa.AllView
 
                 // Only the hour before the first colon decides the column: "13:00" goes to the
                 // afternoon, while "12:30" counts as morning because 12 is not greater than 12.
-                var hourEl = int.Parse(da.Split(':')[0]);
+                var hour = int.Parse(da.Split(':')[0]);
 
-                if (hourEl > 12)
+                if (hour > 12)
                 {
                     // A second slot in the same half-day is appended after a comma, e.g.
                     // "14:00 - 16:00, 17:00 - 19:00".
@@ -86,7 +86,7 @@ namespace RentaZa.AllView
             // Each day adds one label to each of the three stacks, and all labels share a height
             // of 20, so the rows line up across the columns; a half-day with no hours still gets
             // an empty label to keep that alignment.
-            foreach(var el in hoursArray)
+            foreach(var el in dayHours)
             {
                 var label1 = new LabelPlus()
                 {

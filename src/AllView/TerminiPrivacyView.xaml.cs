@@ -18,13 +18,13 @@ namespace RentaZa.AllView
                 // Push the list before replacing the body so going back returns to this screen.
                 HistoryManager.Push(this);
                 var app = ((App)Application.Current);
-                (app.menuView.MenuLabel as Label).Text = HelpManager.HEADER["Termini e condizioni"];
+                app.menuView.MenuLabel.Text = HelpManager.HEADER["Termini e condizioni"];
                 app.menuView.BodyAreaContentView.Content = new TerminiPrivacyDetailView(0);
             }));
             this.tabPrivacy.GestureRecognizers.Add(new TapGestureRecognizer((View s, object e)=>{
                 HistoryManager.Push(this);
                 var app = ((App)Application.Current);
-                (app.menuView.MenuLabel as Label).Text = HelpManager.HEADER["Informativa"];
+                app.menuView.MenuLabel.Text = HelpManager.HEADER["Informativa"];
                 app.menuView.BodyAreaContentView.Content = new TerminiPrivacyDetailView(1);
 
             }));

@@ -56,7 +56,7 @@ namespace RentaZa.AllView
 			{
 				// Segna come già mostrato il tutorial.
 				Backend.Store.Set<Boolean>("NoTutorial", TglNoTutorial.IsChecked,"allusers");
-				// Apre la AllView di Logon.
+				// Apre la pagina di Logon.
 				await SwitchMainPage.Switch(new SSO.Logon(false));
 			}
 			else
