@@ -174,7 +174,7 @@ namespace RentaZa.AllView
             var mediaStorageOptions = new CameraMediaStorageOptions
             {
                 DefaultCamera = CameraDevice.Front,
-                MaxPixelDimension = 400,
+                MaxPixelDimension = CambioImmagineView.IMAGE_RESIZE,
                 SaveMediaOnCapture = true
                 
             };
@@ -228,7 +228,7 @@ namespace RentaZa.AllView
                 MediaFile mediaFile = await this._mediaPicker.SelectPhotoAsync(new CameraMediaStorageOptions
                 {
                     DefaultCamera = CameraDevice.Front,
-                    MaxPixelDimension = 400
+                    MaxPixelDimension = CambioImmagineView.IMAGE_RESIZE
                 });
 
 
